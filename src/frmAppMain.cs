@@ -1124,7 +1124,7 @@ namespace DralaVex
                     AddMdiMenu(vDebug.Text);
                     break;
                 case "OldTool":
-                    var vDView = new frmRunToolView();
+                    var vDView = new frmTransferToolView();
                     vDView.MdiParent = this;
                     vDView.Tag = vDView.Text + " - " + this.FormCnt.ToString();
                     vDView.Text = vDView.Text + " - " + this.FormCnt.ToString();

@@ -5,6 +5,7 @@ using System.Linq;
 using System.Windows.Forms;
 using System.Net.NetworkInformation;
 using System.Net.Sockets;
+using WifiReceiverLib;
 using DralaVex.Common;
 
 namespace DralaVex

@@ -24,7 +24,7 @@ namespace DralaVex
             IsOK = true; 
             if(txtLoginName.Text.Equals("Admin") && txtLoginPw.Text.Equals("Admin")) IsAdmin =1;
             else IsAdmin = 0;
-            Form.ActiveForm.Close();
+            Close();
         }
 
         private void DataBaseCreate() 

@@ -5,9 +5,8 @@ using System.Linq;
 using System.Net.Sockets;
 using System.Threading;
 using System.Windows.Forms;
-using CyrotecCommonClassLibs;
 using DralaVex.Common;
-using DralaVex.Receiver;
+using static WifiReceiverLib.Receiver;
 
 namespace DralaVex.MyForm
 {
