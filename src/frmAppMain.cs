@@ -479,7 +479,7 @@ namespace DralaVex
                             toolsBtnConnect.Image = Red;
                             timerReceiverConnect.Enabled = false;
                             Scan = 30;
-                            MessageBox.Show(RM.GetString("Over30Sec"));
+                            BeginInvoke((MethodInvoker)(() => MessageBox.Show(RM.GetString("Over30Sec"))));
                         }
                     }
                 }
@@ -2683,7 +2683,7 @@ namespace DralaVex
                             exes = exes + "'" + record.Number.ToString() + "' ,'" + SqlText(record.ToolTime) + "' ,'" + SqlText(Tool_MACAddress) + "' ,'" + record.RealValue.ToString() + "', '" +
                                 record.TorgetValue.ToString() + "','" + SqlText(record.ToolState) + "' ,'" + record.CountGroup.ToString() + "', '" + record.TotalGroup.ToString() + "' ,'" +
                                 record.CurrPro.ToString() + "', '" + record.TotalPro.ToString() + "', '" + SqlText(record.Mode) + "', '" + record.Other.ToString() + "', '" + record.GatewayID.ToString() + "', '" +
-                                Client_IP + "', '" + record.PairNumber.ToString() + "' ,'" + Break.ToString() + "', '0', '" + SqlText(record.ReplyTime) + "', '" + SqlText(BarCode) + " ') ;";
+                                Client_IP + "', '" + record.PairNumber.ToString() + "' ,'" + Break.ToString() + "', '0', '" + SqlText(record.ReplyTime) + "', '" + SqlText(BarCode) + "') ;";
                             SQLList.Add(exes);
                         }
                     }

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
@@ -96,8 +97,36 @@ namespace DralaVex.Tests
             return main;
         }
 
+        /// <summary>Adds a wired receiver in Configuration > Connect, as a user does.</summary>
+        public static void AddReceiver(frmAppMain main, string ip, string name)
+        {
+            Call(main, "connectToolStripMenuItem_Click");
+            frmInternet net = (frmInternet)main.MdiChildren.Last(f => f is frmInternet);
+            string[] octets = ip.Split('.');
+            for (int i = 0; i < 4; i++)
+                Get<TextBox>(net, "txtNetReceiverIP_" + "ABCD"[i]).Text = octets[i];
+            Get<TextBox>(net, "txtNetReceiverName").Text = name;
+            Get<Button>(net, "btnNetAdd").PerformClick();
+            net.Close();
+        }
+
+        /// <summary>A stand-in receiver playing the script, the main window's port pointed at it, Connect pressed.</summary>
+        public static ReceiverStandIn.StandIn Connect(frmAppMain main, string script)
+        {
+            ReceiverStandIn.StandIn standIn = new ReceiverStandIn.StandIn(script);
+            main.ServerPort = standIn.Start(0).ToString();
+            AddReceiver(main, "127.0.0.1", "bench");
+            Get<ToolStripButton>(main, "toolsBtnConnect").PerformClick();
+            return standIn;
+        }
+
         public void Dispose()
         {
+            Answer = DialogResult.Yes;
+            foreach (Form form in Forms())
+                if (form is frmAppMain main && !main.IsDisposed)
+                    main.Close();
+            Pump(200);
             boxCloser.Stop();
             foreach (Form form in Forms())
                 form.Dispose();

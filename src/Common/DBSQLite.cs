@@ -28,12 +28,13 @@ namespace DralaVex.Common
             SQLiteInsertUpdateDelete(db, sql);
         }
 
-        public DataTable GetDataTable(string db, string sql)
+        public DataTable GetDataTable(string db, string sql, params SQLiteParameter[] parameters)
         {
             DataTable dt = new DataTable();
             using (SQLiteConnection conn = Open(db))
             using (SQLiteDataAdapter adapter = new SQLiteDataAdapter(sql, conn))
             {
+                adapter.SelectCommand.Parameters.AddRange(parameters);
                 adapter.Fill(dt);
             }
             return dt;

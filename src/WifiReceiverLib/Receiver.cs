@@ -52,6 +52,7 @@ namespace WifiReceiverLib
                 throw new SocketException((int)SocketError.TimedOut);
             }
             client.ReceiveSocket.EndConnect(result);
+            client.ReceiveSocket.Blocking = true;
             client.OnlineFlag = true;
             client.dTimer = DateTime.Now;
             OnClientConnect?.Invoke(id);
