@@ -93,8 +93,23 @@ namespace DralaVex.Tests
             Xunit.Assert.True(login.IsOK);
             frmAppMain main = login.IsAdmin == 1 ? new frmAppMain("Admin") : new frmAppMain();
             main.Show();
+            Call(main, "frmAppMain_Resize");
             Pump(300);
             return main;
+        }
+
+        /// <summary>Runs the action once on the first open form of type T (a modal dialog, say).</summary>
+        public static void OnDialog<T>(Action<T> action) where T : Form
+        {
+            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                T form = Forms().OfType<T>().FirstOrDefault(f => f.Visible);
+                if (form == null) return;
+                timer.Stop();
+                action(form);
+            };
+            timer.Start();
         }
 
         /// <summary>Adds a wired receiver in Configuration > Connect, as a user does.</summary>
