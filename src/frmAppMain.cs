@@ -1100,7 +1100,7 @@ namespace DralaVex
                     vTool.Height = frmHeight;
                     vTool.Width = frmWidth;
                     vTool.Show();
-                    AddMdiMenu(vTool.Text);
+                    AddMdiMenu(vTool.Text, "frmTransferToolView");
                     break;
                 case "ReceiveView":
                     var vView = new frmReceiveView();
@@ -1111,7 +1111,7 @@ namespace DralaVex
                     vView.Height = frmHeight;
                     vView.Width = frmWidth;
                     vView.Show();
-                    AddMdiMenu(vView.Text);
+                    AddMdiMenu(vView.Text, "frmReceiveView");
                     break;
                 case "Debug":
                     DebugFlag = true;
@@ -1121,7 +1121,7 @@ namespace DralaVex
                     vDebug.Text = vDebug.Text + " - " + this.FormCnt.ToString();
                     vDebug.Show();
                     vDebug.Height = frmHeight;
-                    AddMdiMenu(vDebug.Text);
+                    AddMdiMenu(vDebug.Text, "frmDebug");
                     break;
                 case "OldTool":
                     var vDView = new frmTransferToolView();
@@ -3245,7 +3245,7 @@ namespace DralaVex
                             }
                         }
                     }
-                    else if (item is ComboBox)
+                    else if (item is ComboBox && resources.GetString(((ComboBox)item).Name.ToString() + ".Items") != null)
                     {
                         resources.ApplyResources(item, ((ComboBox)item).Name.ToString());
                         int Count = ((ComboBox)item).Items.Count;

@@ -759,6 +759,7 @@ namespace DralaVex.MyForm
                         if (winTSMI.DropDownItems[i].Text == childForm.Text)
                         {
                             winTSMI.DropDownItems[i].Tag = childForm.Text;
+                            winTSMI.DropDownItems[i].Name = "frmTransferToolView";
                             ((ToolStripMenuItem)winTSMI.DropDownItems[i]).CheckOnClick = true;
                             ((ToolStripMenuItem)winTSMI.DropDownItems[i]).Checked = true;
                         }
