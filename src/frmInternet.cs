@@ -273,8 +273,8 @@ namespace DralaVex
                     // OverflowException, which the catch below logs.
                     IAsyncResult asyncResult = _clientSocket.BeginConnect(e.Reply.Address.ToString(), Convert.ToInt16(app.ServerPort), null, null);
                     // Waits up to Timeout (500 ms) for the connect attempt. If it times out,
-                    // nothing is registered for this address.
-                    if (asyncResult.AsyncWaitHandle.WaitOne(Timeout, true))
+                    // or is refused, nothing is registered for this address.
+                    if (asyncResult.AsyncWaitHandle.WaitOne(Timeout, true) && _clientSocket.Connected)
                     {
                         // A receiver already in ListenReceiverSockets with this IP is not added a
                         // second time.
@@ -595,7 +595,7 @@ namespace DralaVex
                     SQL = SQL + "Receiver_Name = '" + EscapeSql(cName) + "', ";
                     SQL = SQL + "Wireless_Flag = '0', ";
                     SQL = SQL + "Time = '" + System.DateTime.Now.ToString("yyyy/MM/dd tt HH:mm:ss") + "', ";
-                    SQL = SQL + "User_ID = '" + EscapeSql(Convert.ToString(frmMain.UserID)) + "' where Receiver_IP = '" + EscapeSql(cIP) + "' ";
+                    SQL = SQL + "User_ID = '" + EscapeSql(Convert.ToString(frmMain.UserID)) + "' where Receiver_IP = '" + EscapeSql(cIP) + "' and Wireless_Flag = '0' ";
                     SQLite.SQLiteInsertUpdateDelete(frmMain.dbName, SQL);
 
                     // Rebinding resets the selection to row 0, so the updated row is selected
@@ -674,7 +674,7 @@ namespace DralaVex
                         return;
                     }
 
-                    SQL = " Delete from 'Receiver_Setting' where Receiver_IP = '" + EscapeSql(cIP) + "' ";
+                    SQL = " Delete from 'Receiver_Setting' where Receiver_IP = '" + EscapeSql(cIP) + "' and Wireless_Flag = '0' ";
                     SQLite.SQLiteInsertUpdateDelete(frmMain.dbName, SQL);
                     connectDB();
 
@@ -887,7 +887,7 @@ namespace DralaVex
                     SQL = SQL + "Receiver_Name = '" + EscapeSql(cName) + "', ";
                     SQL = SQL + "Wireless_Flag = '1', ";
                     SQL = SQL + "Time = '" + System.DateTime.Now.ToString("yyyy/MM/dd tt HH:mm:ss") + "', ";
-                    SQL = SQL + "User_ID = '" + EscapeSql(Convert.ToString(frmMain.UserID)) + "' where Receiver_IP = '" + EscapeSql(cIP) + "' ";
+                    SQL = SQL + "User_ID = '" + EscapeSql(Convert.ToString(frmMain.UserID)) + "' where Receiver_IP = '" + EscapeSql(cIP) + "' and Wireless_Flag = '1' ";
                     SQLite.SQLiteInsertUpdateDelete(frmMain.dbName, SQL);
 
                     connectDB();
@@ -961,7 +961,7 @@ namespace DralaVex
                         return;
                     }
 
-                    SQL = " Delete from 'Receiver_Setting' where Receiver_IP = '" + EscapeSql(cIP) + "' ";
+                    SQL = " Delete from 'Receiver_Setting' where Receiver_IP = '" + EscapeSql(cIP) + "' and Wireless_Flag = '1' ";
                     SQLite.SQLiteInsertUpdateDelete(frmMain.dbName, SQL);
                     connectDB();
 
@@ -1071,9 +1071,9 @@ namespace DralaVex
                 this.dbGVReceiverIP.Columns["Col03"].DataPropertyName = "Receiver_Name";
                 this.dbGVReceiverIP.Columns["Col04"].DataPropertyName = "Time";
 
+                this.dbGVReceiverIP.DataSource = TempTable;
                 if (TempTable.Rows.Count > 0)
                 {
-                    this.dbGVReceiverIP.DataSource = TempTable;
                     this.dbGVReceiverIP.Refresh();
                     // Selecting row 0 is done only when rows exist; Rows[0] would throw on an
                     // empty grid.

@@ -63,7 +63,7 @@ namespace DralaVex
             {
                 // The table name is wrapped in double quotes with embedded quotes doubled, so a
                 // name like a"b becomes "a""b" and still reads as one identifier.
-                sql = "select Log_Number, Form, Function, Event_Type, Error_Message, Time from \"" +
+                sql = "select Log_Number, Form, Function, Event_Type, Action_Type, Error_Message, Time from \"" +
                       cboTableName.SelectedItem.ToString().Replace("\"", "\"\"") + "\" order by Log_Number";
 
                 // The lock is released in finally, so a failing query still frees it.

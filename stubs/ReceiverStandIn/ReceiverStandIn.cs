@@ -1,8 +1,8 @@
 // Stand-in receiver: a plain replacement for the Wi-Fi/Ethernet receiver boxes that relay the tools'
-// packets. It listens on 127.0.0.1 (port 8080 unless given), serves the program's link, prints every
-// command it receives and every packet it sends, and plays a script:
+// packets. It listens on a loopback address (127.0.0.1 and port 8080 unless given), serves the program's link,
+// prints every command it receives and every packet it sends, and plays a script:
 //
-//   mono ReceiverStandIn.exe SCRIPT [PORT]
+//   mono ReceiverStandIn.exe SCRIPT [PORT] [ADDRESS]
 //
 // Script lines (# starts a comment; numbers are decimal unless said otherwise):
 //   tool PAIR TYPE MAC VERSION MEMORY [unpaired]   a tool (type 1 to 3); unpaired ones are left out of the
@@ -64,9 +64,9 @@ namespace ReceiverStandIn
             }
         }
 
-        public int Start(int port)
+        public int Start(int port, string address = "127.0.0.1")
         {
-            listener = new TcpListener(IPAddress.Loopback, port);
+            listener = new TcpListener(IPAddress.Parse(address), port);
             listener.Start();
             new Thread(AcceptLoop) { IsBackground = true }.Start();
             return ((IPEndPoint)listener.LocalEndpoint).Port;
@@ -365,12 +365,13 @@ namespace ReceiverStandIn
         {
             if (args.Length < 1)
             {
-                Console.WriteLine("usage: ReceiverStandIn.exe SCRIPT [PORT]");
+                Console.WriteLine("usage: ReceiverStandIn.exe SCRIPT [PORT] [ADDRESS]");
                 return;
             }
             StandIn standIn = new StandIn(File.ReadAllText(args[0]));
-            int port = standIn.Start(args.Length > 1 ? int.Parse(args[1], CultureInfo.InvariantCulture) : 8080);
-            Console.WriteLine("stand-in receiver listening on 127.0.0.1:" + port);
+            string address = args.Length > 2 ? args[2] : "127.0.0.1";
+            int port = standIn.Start(args.Length > 1 ? int.Parse(args[1], CultureInfo.InvariantCulture) : 8080, address);
+            Console.WriteLine("stand-in receiver listening on " + address + ":" + port);
             Thread.Sleep(Timeout.Infinite);
         }
     }
