@@ -32,7 +32,7 @@ namespace DralaVex.Tests
 
         private void CloseBoxes()
         {
-            foreach (Form form in new List<Form>(Application.OpenForms.Count > 0 ? Forms() : new List<Form>()))
+            foreach (Form form in Forms())
             {
                 if (form.GetType().Name != "MessageBoxForm")
                     continue;

@@ -75,7 +75,8 @@ namespace WifiReceiverLib
             }
             catch (Exception ex)
             {
-                Console.WriteLine("Receiver " + client.iClientID + ": " + ex.Message);
+                if (!LockThread)
+                    Console.WriteLine("Receiver " + client.iClientID + ": " + ex.Message);
             }
             client.ReceiveSocket.Close();
             if (!LockThread)
