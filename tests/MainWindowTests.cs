@@ -144,6 +144,11 @@ namespace DralaVex.Tests
                 pair.SelectedIndex = 1;
                 Ui.Get<Button>(records, "btnFind").PerformClick();
                 Assert.Equal(new[] { "1/2" }, Numbers());
+                day.SelectedIndex = -1;
+                Ui.Get<Button>(records, "btnFind").PerformClick();
+                Assert.Equal(new[] { "1/2" }, Numbers());
+                day.SelectedIndex = 0;
+                ip.SelectedIndex = 0;
 
                 CultureInfo culture = Thread.CurrentThread.CurrentCulture;
                 Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
