@@ -116,7 +116,7 @@ namespace DralaVex.Tests
                 frmAppMain main = Ui.Start("Admin", "Admin");
                 var standIn = Ui.Connect(main, "tool 1 1 00:1A:2B:3C:4D:01 3.1 2000\ntool 2 1 00:1A:2B:3C:4D:02 3.1 2000\n"
                     + "record 1 1 OK 125 120 1 5 1 2 T 300 A1\nrecord 2 1 NG 0 90 1 5 1 2 T 300\nrecord 1 2 OK 126 120 2 5 1 2 T 300\n");
-                Assert.True(Ui.Pump(15000, () => main.UpdateFlag));
+                Assert.True(Ui.Pump(15000, () => Ui.Today(main).Rows.Count == 3));
                 Ui.Call(main, "recordToolStripMenuItem_Click");
                 frmDataRecords records = main.MdiChildren.OfType<frmDataRecords>().Single();
                 ComboBox day = Ui.Get<ComboBox>(records, "cboDate"), ip = Ui.Get<ComboBox>(records, "cboIP"),

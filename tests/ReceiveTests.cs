@@ -17,8 +17,6 @@ namespace DralaVex.Tests
 
         static DataTable Query(frmAppMain main, string sql) => new DBSQLite().GetDataTable(main.dbName, sql);
 
-        static DataTable Today(frmAppMain main) => Query(main, "select * from '" + DateTime.Now.ToString("yyyyMMdd") + "' order by Number");
-
         static CyrotecTool.WifiTool Tool(frmAppMain main, int key) =>
             main.Tools != null && main.Tools.ToolsList.ContainsKey(1) && main.Tools.ToolsList[1].ContainsKey(key) ? main.Tools.ToolsList[1][key] : null;
 
@@ -78,15 +76,15 @@ namespace DralaVex.Tests
             {
                 frmAppMain main = Ui.Start("Admin", "Admin");
                 var standIn = Ui.Connect(main, Tool1 + "record 1 1 OK 125 120 1 5 1 2 T 300 BAR001\nrecord 1 2 NG 99 120 2 5 2 2 A 280\n");
-                Assert.True(Ui.Pump(15000, () => Today(main).Rows.Count == 2));
-                DataRow first = Today(main).Rows[0];
+                Assert.True(Ui.Pump(15000, () => Ui.Today(main).Rows.Count == 2));
+                DataRow first = Ui.Today(main).Rows[0];
                 string[] columns = { "Num_Count", "Tool_ID", "Tool_Value", "Target_Value", "Tool_State", "Counter", "Job_Group", "Current_Step",
                     "Total_Step", "Mode", "Other", "Client", "Client_IP", "Pair_Point", "Repeat_Flag", "Barcode" };
                 Assert.Equal(new[] { "1", Mac1, "125", "120", "OK", "1", "5", "1", "2", "T", "300", "1", "127.0.0.1", "1", "0", "BAR001" },
                     columns.Select(c => first[c].ToString()));
                 Assert.Equal(DateTime.Now.ToString("yyyy/MM/dd"), first["Tool_Time"].ToString().Substring(0, 10));
                 Assert.NotEmpty(first["Time"].ToString());
-                DataRow second = Today(main).Rows[1];
+                DataRow second = Ui.Today(main).Rows[1];
                 Assert.Equal(new[] { "NG", "A", "0" }, new[] { second["Tool_State"].ToString(), second["Mode"].ToString(), second["Barcode"].ToString() });
                 Assert.Equal(new[] { "03", "001", "1", "T", "1", "125", "120", "300", "BAR001", "1", "5" }, main.WorkStatus.Peek());
                 standIn.Stop();
@@ -101,9 +99,9 @@ namespace DralaVex.Tests
                 frmAppMain main = Ui.Start("Admin", "Admin");
                 var standIn = Ui.Connect(main, Tool1 + "record 1 1 OK 125 120 1 5 1 2 T 300\nrecord 1 2 OK 126 120 2 5 1 2 T 300\n"
                     + "record 1 3 OK 127 120 3 5 1 2 T 300 lost\nrecord 1 4 OK 128 120 4 5 1 2 T 300\n");
-                Assert.True(Ui.Pump(60000, () => Today(main).Rows.Count == 4));
+                Assert.True(Ui.Pump(60000, () => Ui.Today(main).Rows.Count == 4));
                 Assert.Contains(standIn.Log, l => l.StartsWith("<--- 61 0E 01 0A 00 03 00 03 00 1A 2B 3C 4D 01"));
-                DataRow[] rows = Today(main).Rows.Cast<DataRow>().ToArray();
+                DataRow[] rows = Ui.Today(main).Rows.Cast<DataRow>().ToArray();
                 Assert.Equal(new[] { "1", "2", "4", "3" }, rows.Select(r => r["Num_Count"].ToString()));
                 Assert.Equal(new[] { "0", "0", "0", "1" }, rows.Select(r => r["Repeat_Flag"].ToString()));
                 standIn.Stop();
@@ -117,8 +115,8 @@ namespace DralaVex.Tests
             {
                 frmAppMain main = Ui.Start("Admin", "Admin");
                 var standIn = Ui.Connect(main, Tool1 + "st 1 7 NG 3 2\n");
-                Assert.True(Ui.Pump(10000, () => Today(main).Rows.Count == 1));
-                DataRow row = Today(main).Rows[0];
+                Assert.True(Ui.Pump(10000, () => Ui.Today(main).Rows.Count == 1));
+                DataRow row = Ui.Today(main).Rows[0];
                 Assert.Equal(new[] { "7", Mac1, "NG", "03", "02", "127.0.0.1", "1" },
                     new[] { "Num_Count", "Tool_ID", "Tool_State", "Counter", "Job_Group", "Client_IP", "Pair_Point" }.Select(c => row[c].ToString()));
                 standIn.Stop();
@@ -183,9 +181,9 @@ namespace DralaVex.Tests
                 frmAppMain main = Ui.Start("Admin", "Admin");
                 var standIn = Ui.Connect(main, Tool1 + "wait 3000\nrecord 1 1 OK 125 120 1 5 1 2 T 300\n");
                 Assert.True(Ui.Pump(3000, () => main.RecordInsertFlag));
-                Assert.Equal(0, Today(main).Rows.Count);
+                Assert.Equal(0, Ui.Today(main).Rows.Count);
                 Ui.Get<ToolStripButton>(main, "toolsBtnConnect").PerformClick();
-                Assert.Equal(1, Today(main).Rows.Count);
+                Assert.Equal(1, Ui.Today(main).Rows.Count);
                 Assert.Equal("Disconnected", Status(main));
                 Assert.True(Ui.Pump(2000, () => standIn.Log.Contains("disconnected")));
                 standIn.Stop();

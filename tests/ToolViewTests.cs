@@ -19,7 +19,7 @@ namespace DralaVex.Tests
                 frmAppMain main = Ui.Start("Admin", "Admin");
                 var standIn = Ui.Connect(main, "tool 1 1 00:1A:2B:3C:4D:01 3.1 2000\ntool 2 1 00:1A:2B:3C:4D:02 3.2 2000\n"
                     + "record 1 1 OK 125 120 1 5 1 2 T 300\nrecord 2 1 OK 80 90 1 5 1 2 T 300\nrecord 1 2 NG 126 120 2 5 1 2 T 300\n");
-                Ui.Pump(6000, () => main.UpdateFlag);
+                Assert.True(Ui.Pump(15000, () => Ui.Today(main).Rows.Count == 3));
                 Ui.Call(main, "mainSensorToolStripMenuItem_Click");
                 frmTransferToolView all = main.MdiChildren.OfType<frmTransferToolView>().Single();
                 Assert.Equal(new[] { "1", "1", "2" }, Rows(all).Rows.Cast<DataRow>().Select(r => r["Num_Count"].ToString()));

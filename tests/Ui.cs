@@ -98,6 +98,10 @@ namespace DralaVex.Tests
             return main;
         }
 
+        /// <summary>Today's records table, in stored order.</summary>
+        public static System.Data.DataTable Today(frmAppMain main) =>
+            new Common.DBSQLite().GetDataTable(main.dbName, "select * from '" + DateTime.Now.ToString("yyyyMMdd") + "' order by Number");
+
         /// <summary>Runs the action once on the first open form of type T (a modal dialog, say).</summary>
         public static void OnDialog<T>(Action<T> action) where T : Form
         {
