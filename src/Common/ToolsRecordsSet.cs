@@ -38,13 +38,11 @@ namespace DralaVex.Common
     /// </summary>
     public class ToolsRecordsSet
     {
-        public int ClientID;
         public Dictionary<int, List<ToolRecord>> dList = new Dictionary<int, List<ToolRecord>>();
         private readonly Queue<ToolRecord> Records = new Queue<ToolRecord>();
 
         public ToolsRecordsSet(int clientId)
         {
-            ClientID = clientId;
         }
 
         public int GetItemCount
