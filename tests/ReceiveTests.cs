@@ -191,11 +191,15 @@ namespace DralaVex.Tests
         }
 
         [Fact]
-        public void LiveViewShowsTheToolsAndTheirNewValues()
+        public void LiveViewOpensEmptyBeforeConnectAndThenShowsTheToolsAndTheirNewValues()
         {
             using (Ui ui = new Ui())
             {
                 frmAppMain main = Ui.Start("Admin", "Admin");
+                Ui.Call(main, "receivetoolStripMenuItem1_Click");
+                frmReceiveView unconnected = (frmReceiveView)main.MdiChildren.Single(f => f is frmReceiveView);
+                Assert.True(Ui.Get<Timer>(unconnected, "timerDetect").Enabled);
+                unconnected.Close();
                 var standIn = Ui.Connect(main, Tool1 + "tool 2 1 00:1A:2B:3C:4D:02 A.2 2000\nwait 7000\nrecord 1 1 NG 125 120 3 5 1 2 T 300 BAR001\nst 2 1 NG 1 1\n");
                 Ui.Call(main, "receivetoolStripMenuItem1_Click");
                 frmReceiveView view = (frmReceiveView)main.MdiChildren.Single(f => f is frmReceiveView);

@@ -104,6 +104,7 @@ namespace DralaVex.MyForm
             // receiver commands and builds the rows before the rest of Load runs.
             if (cboReceiver.Items.Count > 0 && cboReceiver.SelectedIndex < 0)
                 cboReceiver.SelectedIndex = 0;
+            if (cboReceiver.Items.Count > 0)
             foreach (KeyValuePair<int, CyrotecTool.WifiTool> ThisTool in app.Tools.ToolsList[Convert.ToInt16(cboReceiver.SelectedItem.ToString().Substring(0, 3))])
             {
                 if (ThisTool.Value.ToolType == 1 && ThisTool.Value.Link == 1)
