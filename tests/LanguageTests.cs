@@ -1,4 +1,5 @@
 using System;
+using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using Xunit;
@@ -26,12 +27,14 @@ namespace DralaVex.Tests
                 Ui.Call(main, "Langnage_Click", Ui.Get<ToolStripMenuItem>(main, "LangnageTW"), EventArgs.Empty);
                 Assert.Equal(new[] { "DralaVex 鎖付工作站", "設定(&C)", "連線或中斷接收盒", "已斷線", "記錄 - 1", "實際值", "記錄 - 1" }, Texts());
                 Assert.Equal("zh-TW", main.Language);
+                main.Size = new Size(1000, 700);    // a resize lays the toolbar out again, now for the shorter texts
                 Assert.Single(Ui.Get<ComboBox>(logs, "cboTableName").Items.Cast<object>(), t => t.ToString() == "Event_Log_" + DateTime.Now.ToString("yyyyMMdd"));
 
                 Ui.Call(main, "Langnage_Click", Ui.Get<ToolStripMenuItem>(main, "LangnageGB"), EventArgs.Empty);
                 Assert.Equal("记录 - 1", records.Text);
                 Ui.Call(main, "Langnage_Click", Ui.Get<ToolStripMenuItem>(main, "LangnageEN"), EventArgs.Empty);
                 Assert.Equal(new[] { "DralaVex Tool Station", "&Configuration", "Connect to or disconnect from the receivers", "Disconnected", "Records - 1", "Real Value", "Records - 1" }, Texts());
+                Assert.False(Ui.Get<ToolStripButton>(main, "toolsBtnConnect").IsOnOverflow);
             }
         }
     }
