@@ -922,6 +922,8 @@ namespace DralaVex
                                     if (PacketDumpster.GetItemCount == 0)
                                         break;
                                 }
+                                // 清掉上一輪留在bytesRead之後的舊資料, 搜尋才不會比對到舊封包
+                                Array.Clear(workingBuffer, bytesRead, workingBuffer.Length - bytesRead);
                                 if (bytesRead < 1)
                                 {
                                     PacketDumpster.bytesRemaining = bytesRead;
@@ -930,6 +932,8 @@ namespace DralaVex
                                 {
                                     while (pPdumpIndx < bytesRead)
                                     {
+                                        // 剩餘Bytes數只由最後一次的判斷決定, 完整撈出的封包不留剩餘
+                                        PacketDumpster.bytesRemaining = 0;
                                         /* 若當下的資料在buffer中仍未撈完
                                          * 會有三種狀況1.被中斷(車車正在寫)
                                          * 2.是完整的空封包(trailer block)
@@ -968,7 +972,7 @@ namespace DralaVex
                                         {
                                             iPacketLen = 2;
                                             byte[] PartialData = new byte[iPacketLen];
-                                            Copy(workingBuffer, pPdumpIndx, PartialData, 0, iPacketLen);
+                                            Copy(workingBuffer, iReplyOK, PartialData, 0, iPacketLen);
                                             lock (this.FullPacketList)
                                             {
                                                 this.FullPacketList.Enqueue(new CyrotecPacket(PacketDumpster.ListID, PartialData, 0));
@@ -995,8 +999,8 @@ namespace DralaVex
                                     }
                                 }
 
-                                // 不用再往前做所以pPdumpIndx開始複製
-                                Copy(workingBuffer, pPdumpIndx, PacketDumpster.Remainder, 0, PacketDumpster.bytesRemaining);
+                                // 剩餘的Bytes從最後未撈完的位置(bytesRead - bytesRemaining)開始複製
+                                Copy(workingBuffer, bytesRead - PacketDumpster.bytesRemaining, PacketDumpster.Remainder, 0, PacketDumpster.bytesRemaining);
 
                                 if ((this.FullPacketList.Count > 0))
                                 {
@@ -2247,7 +2251,7 @@ namespace DralaVex
                         {
                             Client = tool.Value.Client;
                             Pair = tool.Value.PairNumber;
-                            Version = Convert.ToByte(tool.Value.Version.Substring(0, 1), 16);
+                            Version = Convert.ToByte(tool.Value.Version[0]);
                             break;
                         }
                     }
@@ -2386,10 +2390,15 @@ namespace DralaVex
                     }
                     if (Lose.Count > 0)
                     {
-                        foreach (var ID in Lose.ToArray())
+                        // Lose is read under its lock, as LoseDataScan refills it; ReSend runs outside it.
+                        KeyValuePair<int, LoseDataRecord>[] IDs;
+                        lock (Lose) IDs = Lose.ToArray();
+                        foreach (var ID in IDs)
                         {
-                            if(Lose.ContainsKey(ID.Key))
-                                ReSend(Lose[ID.Key]);
+                            LoseDataRecord data = null;
+                            lock (Lose) if (Lose.ContainsKey(ID.Key)) data = Lose[ID.Key];
+                            if (data != null)
+                                ReSend(data);
                         }
                     }
                 }
@@ -2635,6 +2644,7 @@ namespace DralaVex
                                 break;
                             }
                             record = ClientRecord.GetTopRecord;
+                            Break = 0;
                             if (_Tools.ToolsCount > 0)
                             {
                                 foreach (var tool in _Tools.ToolsList[record.GatewayID].ToArray())
@@ -2979,6 +2989,8 @@ namespace DralaVex
                 }
                 try
                 {
+                    // The resend thread reads Lose under the same lock.
+                    lock (Lose)
                     if (dt.Rows.Count > 0)
                     {
                         Lose.Clear();
@@ -2997,6 +3009,7 @@ namespace DralaVex
                                 DataNumber.Add(Pair, new LoseDataRecord(MAC));
                             for (int i = start; i <= endcode; i++)
                             {
+                                dupFlag = false;
                                 Lose[Pair].LostRecord.Add(i);
                                 //統一軟體收資料後再進行檢查 start
                                 foreach (var data in DataNumber.ToArray())

@@ -89,7 +89,7 @@ namespace DralaVex
 
                     BeginIndex = 0;
                     EndIndex = 0;
-                    for (int i = 0; i < 3; i++)
+                    for (int i = 0; i < 3 && ReceiverIP.Length > 0; i++)
                     {
                         EndIndex = ReceiverIP.IndexOf('.', BeginIndex);
                         switch (i)
@@ -166,7 +166,7 @@ namespace DralaVex
                     EndIndex = 0;
                     // Same octet split and mask-length rule as the Wi-Fi block above, applied to
                     // the wired address.
-                    for (int i = 0; i < 3; i++)
+                    for (int i = 0; i < 3 && ReceiverIP.Length > 0; i++)
                     {
                         EndIndex = ReceiverIP.IndexOf('.', BeginIndex);
                         switch (i)
@@ -263,8 +263,9 @@ namespace DralaVex
             bool existIP = false;
             frmAppMain app = (frmAppMain)this.MdiParent;
 
-            // Hosts that do not answer ICMP echo are never probed on TCP.
-            if (e.Reply.Status == IPStatus.Success)
+            // Hosts that do not answer ICMP echo, or whose ping ends in an error (no Reply), are
+            // never probed on TCP.
+            if (e.Reply != null && e.Reply.Status == IPStatus.Success)
             {
                 try
                 {
@@ -288,11 +289,10 @@ namespace DralaVex
                         }
                         if (!existIP || app.SVR.ListenReceiverSockets.Count() == 0)
                         {
-                            // Keys in ListenReceiverSockets come from this per-form counter, so
-                            // the first receiver found by a new form gets key 1.
-                            ClientNumber++;
-                            // A key that is already taken is not overwritten, but the memo line
-                            // below is still written.
+                            // Keys in ListenReceiverSockets come from this per-form counter, which
+                            // skips the keys already taken, so a new form does not reuse key 1.
+                            do ClientNumber++; while (app.SVR.ListenReceiverSockets.ContainsKey(ClientNumber));
+                            // A key that is already taken is not overwritten.
                             if (!app.SVR.ListenReceiverSockets.ContainsKey(ClientNumber))
                             {
                                 Receiver.ReceiveConnect client = new Receiver.ReceiveConnect(ClientNumber, new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp));

@@ -39,6 +39,7 @@ namespace DralaVex
             
             table_Students = "CREATE TABLE IF NOT EXISTS 'Users_Log' ( ";
             table_Students += "'Log_Number' INTEGER PRIMARY KEY NOT NULL, 'Action_Log' TEXT, 'User_ID' TEXT, 'Time' TEXT )";
+            SQLDB.CreateSQLiteTable(dbName, table_Students);
 
             table_Students = "CREATE TABLE IF NOT EXISTS '" + Data_name + "' ( ";
             table_Students += "'Number' INTEGER PRIMARY KEY NOT NULL, 'Num_Count' TEXT, 'Tool_ID' TEXT, 'Tool_Value' TEXT, 'Target_Value' TEXT, 'Tool_State' TEXT, 'Counter' TEXT, 'Job_Group' TEXT, 'Current_Step' TEXT, 'Total_Step' TEXT, 'Mode' TEXT, 'Client' TEXT, 'Client_IP' TEXT, 'Pair_Point' TEXT, 'Repeat_Flag' Text, 'Lock' TEXT, 'Time' TEXT ) ";

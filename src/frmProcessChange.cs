@@ -375,7 +375,7 @@ namespace DralaVex
             Process = Loop;
 
             // The later steps are set first. Each nonzero change runs CheckZero, which refills and
-            // enables the steps after it from Loop.
+            // enables the steps after it from Loop if they are disabled.
             numProcess2.Value = Loop[1];
             numProcess3.Value = Loop[2];
             numProcess4.Value = Loop[3];
@@ -412,9 +412,9 @@ namespace DralaVex
         }
 
         /// <summary>
-        /// A step set to 0 ends the sequence: all later steps are zeroed and disabled. A nonzero
-        /// step re-enables the later ones and reloads them from Loop. numProcess1 is not handled
-        /// because its Minimum is 1, and numProcess8 has no later steps.
+        /// A step set to 0 ends the sequence: all later steps are zeroed and disabled. A step set
+        /// from 0 to nonzero re-enables the later ones and reloads them from Loop. numProcess1 is
+        /// not handled because its Minimum is 1, and numProcess8 has no later steps.
         /// </summary>
         private void CheckZero(object sender)
         {
@@ -491,11 +491,12 @@ namespace DralaVex
             }
             else
             {
-                if (((NumericUpDown)sender).Name == "numProcess2")
+                if (((NumericUpDown)sender).Name == "numProcess2" && !numProcess3.Enabled)
                 {
-                    // Loop is only written when the order is confirmed, so re-enabled steps get
-                    // back the values they had when the dialog opened, not any edits made before
-                    // they were zeroed.
+                    // Only steps that were disabled are refilled, so a change from one nonzero
+                    // value to another keeps the later steps' edits. Loop is only written when the
+                    // order is confirmed, so re-enabled steps get back the values they had when the
+                    // dialog opened, not any edits made before they were zeroed.
                     numProcess3.Value = Loop[2];
                     numProcess4.Value = Loop[3];
                     numProcess5.Value = Loop[4];
@@ -510,7 +511,7 @@ namespace DralaVex
                     numProcess7.Enabled = true;
                     numProcess8.Enabled = true;
                 }
-                else if (((NumericUpDown)sender).Name == "numProcess3")
+                else if (((NumericUpDown)sender).Name == "numProcess3" && !numProcess4.Enabled)
                 {
                     numProcess4.Value = Loop[3];
                     numProcess5.Value = Loop[4];
@@ -524,7 +525,7 @@ namespace DralaVex
                     numProcess7.Enabled = true;
                     numProcess8.Enabled = true;
                 }
-                else if (((NumericUpDown)sender).Name == "numProcess4")
+                else if (((NumericUpDown)sender).Name == "numProcess4" && !numProcess5.Enabled)
                 {
                     numProcess5.Value = Loop[4];
                     numProcess6.Value = Loop[5];
@@ -536,7 +537,7 @@ namespace DralaVex
                     numProcess7.Enabled = true;
                     numProcess8.Enabled = true;
                 }
-                else if (((NumericUpDown)sender).Name == "numProcess5")
+                else if (((NumericUpDown)sender).Name == "numProcess5" && !numProcess6.Enabled)
                 {
                     numProcess6.Value = Loop[5];
                     numProcess7.Value = Loop[6];
@@ -546,7 +547,7 @@ namespace DralaVex
                     numProcess7.Enabled = true;
                     numProcess8.Enabled = true;
                 }
-                else if (((NumericUpDown)sender).Name == "numProcess6")
+                else if (((NumericUpDown)sender).Name == "numProcess6" && !numProcess7.Enabled)
                 {
                     numProcess7.Value = Loop[6];
                     numProcess8.Value = Loop[7];
@@ -554,7 +555,7 @@ namespace DralaVex
                     numProcess7.Enabled = true;
                     numProcess8.Enabled = true;
                 }
-                else if (((NumericUpDown)sender).Name == "numProcess7")
+                else if (((NumericUpDown)sender).Name == "numProcess7" && !numProcess8.Enabled)
                 {
                     numProcess8.Value = Loop[7];
 

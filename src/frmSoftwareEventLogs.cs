@@ -12,7 +12,7 @@ namespace DralaVex
     public partial class frmSoftwareEventLogs : Form
     {
         frmAppMain app;
-        DataTable dt = null;
+        DataTable dt = new DataTable();
 
         private ReaderWriterLockSlim checkLock = new ReaderWriterLockSlim(); // 讀寫鎖
 
@@ -103,7 +103,8 @@ namespace DralaVex
             if (sfdCSV.ShowDialog(this) == DialogResult.OK)
             {
                 string fPath = sfdCSV.FileName;
-                // The export writes dt, the table most recently loaded by the selection change.
+                // The export writes dt, the table most recently loaded by the selection change, or
+                // only the heading line while no table has been chosen.
                 SaveCSV(dt, fPath, app.Language);
             }
         }

@@ -101,6 +101,7 @@ namespace DralaVex.Tests
                 Ui.Get<Button>(net, "btnWiFiScan").PerformClick();
                 Ui.Pump(3000);
                 Assert.Contains(" - 127.0.0.1" + Environment.NewLine, Memo(net));
+                Assert.Contains(main.SVR.ListenReceiverSockets.Values, r => r.ReceiveIP == "127.0.0.1");
                 Assert.DoesNotContain(" - 127.0.0.2" + Environment.NewLine, Memo(net));
                 Assert.DoesNotContain(" - 127.0.0.3" + Environment.NewLine, Memo(net));
                 found.Stop();
@@ -180,10 +181,12 @@ namespace DralaVex.Tests
                 frmSoftwareEventLogs logs = main.MdiChildren.OfType<frmSoftwareEventLogs>().Single();
                 ComboBox tables = Ui.Get<ComboBox>(logs, "cboTableName");
                 Assert.Equal(new[] { "Event_Log_" + DateTime.Now.ToString("yyyyMMdd") }, tables.Items.Cast<string>());
+                string file = Path.Combine(ui.Folder, "logs.csv");
+                Ui.Call(logs, "SaveCSV", Ui.Get(logs, "dt"), file, "en-US");
+                Assert.Single(File.ReadAllLines(file, Encoding.UTF8));
                 tables.SelectedIndex = 0;
                 DataGridViewRow row = Ui.Get<DataGridView>(logs, "dbGVLog").Rows.Cast<DataGridViewRow>().Single();
                 Assert.Equal(new object[] { "Probe", "[Probe_Click]", "System.InvalidOperationException" }, new[] { row.Cells[1].Value, row.Cells[2].Value, row.Cells[3].Value });
-                string file = Path.Combine(ui.Folder, "logs.csv");
                 Ui.Call(logs, "SaveCSV", Ui.Get(logs, "dt"), file, "en-US");
                 string[] lines = File.ReadAllLines(file, Encoding.UTF8);
                 Assert.Equal("Number,Form,Function,Event Type,Action Type,Error Message,Time", lines[0]);

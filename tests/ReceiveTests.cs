@@ -1,7 +1,10 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
 using System.Linq;
+using System.Reflection;
+using System.Text;
 using System.Windows.Forms;
 using DralaVex.Common;
 using DralaVex.MyForm;
@@ -21,6 +24,9 @@ namespace DralaVex.Tests
             main.Tools != null && main.Tools.ToolsList.ContainsKey(1) && main.Tools.ToolsList[1].ContainsKey(key) ? main.Tools.ToolsList[1][key] : null;
 
         static string Status(frmAppMain main) => Ui.Get<ToolStripStatusLabel>(main, "statusLblImg01").Text;
+
+        static void Set(object target, string name, object value) =>
+            typeof(frmAppMain).GetField(name, BindingFlags.Instance | BindingFlags.Static | BindingFlags.NonPublic).SetValue(target, value);
 
         [Fact]
         public void ConnectShowsConnectedAndThePackets()
@@ -215,6 +221,85 @@ namespace DralaVex.Tests
                 Assert.Equal(new[] { "0012.0", "0300", "03 / 05", "BAR001" },
                     new[] { "Setting", "Other", "Count", "Barcode" }.Select(n => Find("lblR001P01" + n).Text));
                 Assert.Equal(Color.Red, Find("lblR001P01Real").ForeColor);
+                standIn.Stop();
+            }
+        }
+
+        [Fact]
+        public void LiveViewKeepsItsRowsWhileAnotherReceiverHasTheSamePairUnlinkedAndReleasesThemOnSwitch()
+        {
+            using (Ui ui = new Ui())
+            {
+                frmAppMain main = Ui.Start("Admin", "Admin");
+                var standIn = new ReceiverStandIn.StandIn(Tool1);
+                main.ServerPort = standIn.Start(0).ToString();
+                var other = new ReceiverStandIn.StandIn("tool 1 1 00:1A:2B:3C:4D:09 3.1 2000\nwait 500\nlink 1 1 0\n");
+                other.Start(int.Parse(main.ServerPort), "127.0.0.2");
+                Ui.AddReceiver(main, "127.0.0.1", "bench");
+                Ui.AddReceiver(main, "127.0.0.2", "other");
+                Ui.Get<ToolStripButton>(main, "toolsBtnConnect").PerformClick();
+                Assert.True(Ui.Pump(10000, () => Tool(main, 1)?.Link == 1 && main.Tools.ToolsList.ContainsKey(2) && main.Tools.ToolsList[2].Values.Any(t => t.PairNumber == 1 && t.Link == 0)));
+                Ui.Call(main, "receivetoolStripMenuItem1_Click");
+                frmReceiveView view = (frmReceiveView)main.MdiChildren.Single(f => f is frmReceiveView);
+                Ui.Pump(500);
+                ToolStripComboBox receivers = Ui.Get<ToolStripComboBox>(view, "cboReceiver");
+                Assert.Equal("001 : 127.0.0.1", receivers.Text);
+                Control panel = Ui.Get<Panel>(view, "panReceiver");
+                Control row = panel.Controls["gbTools01"];
+                Ui.Pump(1500);
+                Assert.Same(row, panel.Controls["gbTools01"]);
+                receivers.SelectedIndex = 1;
+                Assert.True(row.IsDisposed);
+                other.Stop();
+                standIn.Stop();
+            }
+        }
+
+        [Fact]
+        public void NormalizerCutsChunksIntoWholePacketsAndKeepsOnlyTheUnfinishedTail()
+        {
+            using (Ui ui = new Ui())
+            {
+                frmAppMain main = Ui.Start("Admin", "Admin");
+                MotherOfRawPackets chunks = new MotherOfRawPackets(1);
+                Queue<CyrotecPacket> packets = new Queue<CyrotecPacket>();
+                System.Threading.AutoResetEvent chunkEvent = new System.Threading.AutoResetEvent(false);
+                Set(main, "dClientRawPacketList", new Dictionary<int, MotherOfRawPackets> { { 1, chunks } });
+                Set(main, "FullPacketList", packets);
+                Set(null, "autoEvent", chunkEvent);
+                Set(null, "autoEvent2", new System.Threading.AutoResetEvent(false));
+                Set(main, "ServerConnected", true);
+                new System.Threading.Thread(() => Ui.Call(main, "NormalizeServerRawPackets")) { IsBackground = true }.Start();
+                string[] sent = { "ST0123456789END\n", "ST01", "01Gb\x10\x01\x02\xAA\xBB\xCCG", "b\x10\x02\x02\xDD\xEE\xFF", "OK" };
+                foreach (string chunk in sent)
+                {
+                    byte[] data = Encoding.GetEncoding(28591).GetBytes(chunk);
+                    chunks.AddToList(data, data.Length);
+                    chunkEvent.Set();
+                    Assert.True(Ui.Pump(3000, () => chunks.GetItemCount == 0));
+                    System.Threading.Thread.Sleep(300);
+                }
+                Set(main, "ServerConnected", false);
+                Assert.Equal(new[] { "ST0123456789END\n", "Gb\x10\x01\x02\xAA\xBB\xCC", "Gb\x10\x02\x02\xDD\xEE\xFF", "OK" },
+                    packets.Select(p => Encoding.GetEncoding(28591).GetString(p.ThePacket)));
+            }
+        }
+
+        [Fact]
+        public void RecordAfterALostOneInTheSameSaveIsNoRepeat()
+        {
+            using (Ui ui = new Ui())
+            {
+                frmAppMain main = Ui.Start("Admin", "Admin");
+                var standIn = Ui.Connect(main, Tool1 + "wait 3000\nrecord 1 3 OK 127 120 3 5 1 2 T 300\nrecord 1 4 OK 128 120 4 5 1 2 T 300\n");
+                Assert.True(Ui.Pump(5000, () => Tool(main, 1)?.MacAddress == Mac1));
+                Ui.Get<Timer>(main, "timerReceiverConnect").Enabled = false;
+                frmAppMain.LoseDataRecord lost = new frmAppMain.LoseDataRecord(Mac1);
+                lost.LostRecord.Add(3);
+                Set(main, "DataNumber", new Dictionary<int, frmAppMain.LoseDataRecord> { { 1, lost } });
+                Assert.True(Ui.Pump(10000, () => main.dClientRecordList[1].GetItemCount == 2));
+                main.DoSaveWordRecord();
+                Assert.Equal(new[] { "3 1", "4 0" }, Ui.Today(main).Rows.Cast<DataRow>().Select(r => r["Num_Count"] + " " + r["Repeat_Flag"]));
                 standIn.Stop();
             }
         }

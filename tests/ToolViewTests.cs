@@ -55,12 +55,13 @@ namespace DralaVex.Tests
 
                 Ui.OnDialog<frmProcessChange>(dialog =>
                 {
+                    Ui.Get<NumericUpDown>(dialog, "numProcess3").Value = 5;
                     Ui.Get<NumericUpDown>(dialog, "numProcess2").Value = 3;
                     Ui.Get<Button>(dialog, "btnRun").PerformClick();
                 });
                 Ui.Get<Button>(view, "btnProcess").PerformClick();
-                Assert.Equal(new[] { 1, 3, 4, 0, 0, 0, 0, 0 }, main.LoopSatus);
-                Assert.Equal("1 > 3 > 4", Ui.Get<Label>(view, "lblLoop").Text);
+                Assert.Equal(new[] { 1, 3, 5, 0, 0, 0, 0, 0 }, main.LoopSatus);
+                Assert.Equal("1 > 3 > 5", Ui.Get<Label>(view, "lblLoop").Text);
             }
         }
 

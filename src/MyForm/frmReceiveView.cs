@@ -192,7 +192,14 @@ namespace DralaVex.MyForm
             Language = frmMain.Language;
             if (cboReceiver.Items.Count > 0 && cboReceiver.SelectedIndex >= 0)
             {
-                // Removes the previous receiver's rows and every label and picture named after it.
+                // Removes the previous receiver's rows and every label and picture named after it,
+                // and releases them and the labels' own fonts.
+                foreach (Control gbOld in panReceiver.Controls.Cast<Control>().ToArray())
+                {
+                    Font[] fontsOld = gbOld.Controls.OfType<Label>().Select(l => l.Font).ToArray();
+                    gbOld.Dispose();
+                    foreach (Font fontOld in fontsOld) fontOld.Dispose();
+                }
                 panReceiver.Controls.Clear();
                 // Hidden while the rows are cleared and rebuilt, and shown again at 476, so
                 // partial layouts are not drawn.
@@ -1096,7 +1103,8 @@ namespace DralaVex.MyForm
                             if (frmMain.Tools != null)
                             {
                                 Receive_Tools_Count = frmMain.Tools.ToolsList.Count();
-                                if (frmMain.Tools.ToolsList.ContainsKey(ReceiveItem.Value.iClientID))
+                                // ShowPair holds the pairs of the receiver shown, so only its tools are compared.
+                                if (frmMain.Tools.ToolsList.ContainsKey(ReceiveItem.Value.iClientID) && cboReceiver.Text.StartsWith(ReceiveItem.Value.iClientID.ToString("D3") + " : "))
                                 {
                                     foreach (KeyValuePair<int, CyrotecTool.WifiTool> ToolsItem in frmMain.Tools.ToolsList[ReceiveItem.Value.iClientID])
                                     {
