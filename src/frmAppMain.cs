@@ -1840,7 +1840,8 @@ namespace DralaVex
             {
                 this.Lose.Clear();
                 this.DataNumber.Clear();
-                WorkNumber[TP.ThePacket[3]].LostRecord.Clear();
+                if (WorkNumber.ContainsKey(TP.ThePacket[3]))
+                    WorkNumber[TP.ThePacket[3]].LostRecord.Clear();
             }
             if (_Tools.ToolsCount > 0)
             {
@@ -2780,7 +2781,8 @@ namespace DralaVex
                     {
                         Lose.Clear();
                         DataNumber.Clear();
-                        WorkNumber[Convert.ToInt16(Pair_Point)].LostRecord.Clear();
+                        if (short.TryParse(Pair_Point, out short PairKey) && WorkNumber.ContainsKey(PairKey))
+                            WorkNumber[PairKey].LostRecord.Clear();
                     }
                     //統一軟體收資料後再進行檢查 start
                     foreach (var data in DataNumber.ToArray())

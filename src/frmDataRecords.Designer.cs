@@ -242,6 +242,7 @@ namespace DralaVex
             // 
             resources.ApplyResources(this.ColData012, "ColData012");
             this.ColData012.Name = "ColData012";
+            this.ColData012.ReadOnly = true;
             // 
             // ColData013
             // 

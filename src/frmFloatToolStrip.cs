@@ -41,8 +41,7 @@ namespace DralaVex
                 // ToolStrip, are not picked. If there are several strips, the last one wins.
                 if (ctrl.GetType() == typeof(ToolStrip)) movedToolStrip = ((ToolStrip)ctrl);
             }
-            // This check also ends the re-entry caused by setting Location below, because by then
-            // the strip has left this form.
+            // This check also ends any later call, because by then the strip has left this form.
             if (movedToolStrip == null) return;
 
             if (HasCreated)
@@ -59,9 +58,8 @@ namespace DralaVex
                     this.Controls.Remove(movedToolStrip);
                     ((frmAppMain)this.ParentForm).TopToolStripPanel.SuspendLayout();
                     ((frmAppMain)this.ParentForm).TopToolStripPanel.Controls.Add(movedToolStrip);
-                    // Setting Location raises LocationChanged again, and that call returns at the
-                    // null check above.
-                    this.Location = ((frmAppMain)this.ParentForm).TopToolStripPanel.PointToClient(targetPoint);
+                    // The strip is placed at the drop point within the panel.
+                    movedToolStrip.Location = ((frmAppMain)this.ParentForm).TopToolStripPanel.PointToClient(targetPoint);
                     ((frmAppMain)this.ParentForm).TopToolStripPanel.Cursor = Cursors.Default;
                     ((frmAppMain)this.ParentForm).TopToolStripPanel.ResumeLayout();
                     this.Close();
@@ -75,7 +73,7 @@ namespace DralaVex
                     this.Controls.Remove(movedToolStrip);
                     ((frmAppMain)this.ParentForm).BottomToolStripPanel.SuspendLayout();
                     ((frmAppMain)this.ParentForm).BottomToolStripPanel.Controls.Add(movedToolStrip);
-                    this.Location = ((frmAppMain)this.ParentForm).BottomToolStripPanel.PointToClient(targetPoint);
+                    movedToolStrip.Location = ((frmAppMain)this.ParentForm).BottomToolStripPanel.PointToClient(targetPoint);
                     ((frmAppMain)this.ParentForm).BottomToolStripPanel.Cursor = Cursors.Default;
                     ((frmAppMain)this.ParentForm).BottomToolStripPanel.ResumeLayout();
                     this.Close();
@@ -88,7 +86,7 @@ namespace DralaVex
                     this.Controls.Remove(movedToolStrip);
                     ((frmAppMain)this.ParentForm).LeftToolStripPanel.SuspendLayout();
                     ((frmAppMain)this.ParentForm).LeftToolStripPanel.Controls.Add(movedToolStrip);
-                    this.Location = ((frmAppMain)this.ParentForm).LeftToolStripPanel.PointToClient(targetPoint);
+                    movedToolStrip.Location = ((frmAppMain)this.ParentForm).LeftToolStripPanel.PointToClient(targetPoint);
                     ((frmAppMain)this.ParentForm).LeftToolStripPanel.Cursor = Cursors.Default;
                     ((frmAppMain)this.ParentForm).LeftToolStripPanel.ResumeLayout();
                     this.Close();
@@ -101,7 +99,7 @@ namespace DralaVex
                     this.Controls.Remove(movedToolStrip);
                     ((frmAppMain)this.ParentForm).RightToolStripPanel.SuspendLayout();
                     ((frmAppMain)this.ParentForm).RightToolStripPanel.Controls.Add(movedToolStrip);
-                    this.Location = ((frmAppMain)this.ParentForm).RightToolStripPanel.PointToClient(targetPoint);
+                    movedToolStrip.Location = ((frmAppMain)this.ParentForm).RightToolStripPanel.PointToClient(targetPoint);
                     ((frmAppMain)this.ParentForm).RightToolStripPanel.Cursor = Cursors.Default;
                     ((frmAppMain)this.ParentForm).RightToolStripPanel.ResumeLayout();
                     this.Close();

@@ -270,9 +270,9 @@ namespace DralaVex
                 try
                 {
                     _clientSocket = new System.Net.Sockets.Socket(System.Net.Sockets.AddressFamily.InterNetwork, System.Net.Sockets.SocketType.Stream, System.Net.Sockets.ProtocolType.Tcp);
-                    // Convert.ToInt16 limits the port to 32767; a larger value throws
-                    // OverflowException, which the catch below logs.
-                    IAsyncResult asyncResult = _clientSocket.BeginConnect(e.Reply.Address.ToString(), Convert.ToInt16(app.ServerPort), null, null);
+                    // A port that is not a number or lies outside 0 to 65535 throws, and the catch
+                    // below logs it.
+                    IAsyncResult asyncResult = _clientSocket.BeginConnect(e.Reply.Address.ToString(), Convert.ToInt32(app.ServerPort), null, null);
                     // Waits up to Timeout (500 ms) for the connect attempt. If it times out,
                     // or is refused, nothing is registered for this address.
                     if (asyncResult.AsyncWaitHandle.WaitOne(Timeout, true) && _clientSocket.Connected)
@@ -534,9 +534,9 @@ namespace DralaVex
                         // "tt" inserts the culture's AM/PM designator next to a 24-hour HH, so the
                         // stored text depends on the current culture.
                         SQL = SQL + "'" + EscapeSql(cIP) + "' ,'" + EscapeSql(cName) + "' ,'0', '" + System.DateTime.Now.ToString("yyyy/MM/dd tt HH:mm:ss") + "', '" + EscapeSql(Convert.ToString(frmMain.UserID)) + "') ;";
+                        SQLite.SQLiteInsertUpdateDelete(frmMain.dbName, SQL);
+                        this.txtNetMemo.AppendText("Receiver Data add :" + cIP + " - " + cName + Environment.NewLine);
                     }
-                    SQLite.SQLiteInsertUpdateDelete(frmMain.dbName, SQL);
-                    this.txtNetMemo.AppendText("Receiver Data add :" + cIP + " - " + cName + Environment.NewLine);
                     // Reloads the grid so the new row and its assigned Receiver_Number appear.
                     connectDB();
                 }
@@ -830,9 +830,9 @@ namespace DralaVex
                     {
                         SQL = " Insert into 'Receiver_Setting' (Receiver_IP, Receiver_Name, Wireless_Flag, Time, User_ID) values (";
                         SQL = SQL + "'" + EscapeSql(cIP) + "' ,'" + EscapeSql(cName) + "' ,'1', '" + System.DateTime.Now.ToString("yyyy/MM/dd tt HH:mm:ss") + "', '" + EscapeSql(Convert.ToString(frmMain.UserID)) + "') ;";
+                        SQLite.SQLiteInsertUpdateDelete(frmMain.dbName, SQL);
+                        this.txtNetMemo.AppendText("Receiver Data add :" + cIP + " - " + cName + Environment.NewLine);
                     }
-                    SQLite.SQLiteInsertUpdateDelete(frmMain.dbName, SQL);
-                    this.txtNetMemo.AppendText("Receiver Data add :" + cIP + " - " + cName + Environment.NewLine);
                     connectDB();
                 }
             }

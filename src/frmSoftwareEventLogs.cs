@@ -92,7 +92,7 @@ namespace DralaVex
                 // The inner exception's message is preferred when there is one.
                 string errorMsg = ex.InnerException != null ? ex.InnerException.Message : ex.Message;
                 Console.WriteLine("[connectDB] Error :" + errorMsg);
-                app.Event_Log_Save(ex, "frmTransferToolView", "[connectDB]");
+                app.Event_Log_Save(ex, "frmSoftwareEventLogs", "[connectDB]");
             }
         }
 
@@ -205,7 +205,7 @@ namespace DralaVex
             {
                 string errorMsg = ex.InnerException != null ? ex.InnerException.Message : ex.Message;
                 Console.WriteLine("[connectDB] Error :" + errorMsg);
-                app.Event_Log_Save(ex, "frmTransferToolView", "[connectDB]");
+                app.Event_Log_Save(ex, "frmSoftwareEventLogs", "[connectDB]");
             }
         }
         #endregion

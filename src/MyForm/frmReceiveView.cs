@@ -739,6 +739,7 @@ namespace DralaVex.MyForm
             }
             if (!bToolPairFlg)
             {
+                frmMain.FormCnt--;
                 MessageBox.Show("This tool point has not matched the tool", "Warning...", MessageBoxButtons.OK);
                 return;
             }
