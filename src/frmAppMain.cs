@@ -541,7 +541,7 @@ namespace DralaVex
             if (allowDropRect.Contains(mousePosInTheToolStripPanel))
             {
                 frmFloatToolStrip floatToolStripForm = new frmFloatToolStrip();
-                floatToolStripForm.MdiParent = (Form)this;
+                floatToolStripForm.MdiParent = this;
                 floatToolStripForm.Controls.Add(toolBar1);
                 this.Left = 0;
                 this.Top = 0;
@@ -777,7 +777,6 @@ namespace DralaVex
             }
             catch (Exception e)
             {
-                string ex = e.InnerException != null ? e.InnerException.Message : e.Message;
                 this.Event_Log_Save(e, "AppMain", "[DoServerDisconnect]");
             }
             // Signal the Full Packet Process Thread To Exit
@@ -815,7 +814,6 @@ namespace DralaVex
 
         private void ProcessRecievedServerData()
         {
-            string CommandFun = string.Empty;
 
             int ResultVersion = 0;
             int count = 0;
@@ -1395,7 +1393,6 @@ namespace DralaVex
                 count = true;
                 foreach (var client in svr.ListenReceiverSockets.ToArray())
                 {
-                    TimeSpan result = DateTime.Now - client.Value.dTimer; ;
                     if (client.Value.ReceiveSocket.Connected == false)
                     {
                         if (client.Value.OnlineFlag == false)
@@ -1560,7 +1557,6 @@ namespace DralaVex
         /// <returns></returns>
         public byte CalChecksum(byte[] source)
         {
-            int length = source.Length;
             int temp = 0;
             foreach (byte t in source)
             {
@@ -1578,7 +1574,6 @@ namespace DralaVex
         public byte[] ConvertData(byte[] data)
         {
             byte[] returndata = new byte[4];
-            byte[] templist = data;
             int templistint = 0;
 
             templistint = System.Convert.ToInt16(data[0]) * 256 + System.Convert.ToInt16(data[1]);
@@ -1655,12 +1650,9 @@ namespace DralaVex
         /// <param name="TP"></param>
         private void STToolReply(CyrotecPacket TP)
         {
-            string DisplayString = string.Empty;
             string ComputeStr = string.Empty;
             int PairNumber = 0;
             int Number = 0;
-            for (int i = 0; i < TP.ThePacket.Length; i++)
-                DisplayString = DisplayString + " " + TP.ThePacket[i].ToString("X2");
             ComputeStr = AssembleMAC(10, 15, TP);
             Number = TP.ThePacket[5] * 256 + TP.ThePacket[6];
             if (_Tools.ToolsCount > 0)
@@ -1717,7 +1709,6 @@ namespace DralaVex
             byte[] rtByte = new byte[4];
             int Length = 9;
             int iDataLen = 0;
-            string printValue = string.Empty;
             string machinetype = string.Empty;
             try
             {
@@ -1810,7 +1801,6 @@ namespace DralaVex
             }
             catch (Exception e)
             {
-                string str = e.InnerException != null ? e.InnerException.Message : e.Message;
                 Console.WriteLine("CommandReply Exception：" + e.Message);
             }
         }
@@ -2373,9 +2363,6 @@ namespace DralaVex
 
         private void SQLiteProcess()
         {
-            DBSQLite sqldb = new DBSQLite();
-            String sql = string.Empty;
-
             try
             {
                 while (this.ServerConnected)
@@ -2461,7 +2448,6 @@ namespace DralaVex
         public void Event_Log_Save(Exception e, string From, string Fun)
         {
             DBSQLite sqldb = new DBSQLite();
-            DataTable dt = new DataTable();
 
             Data_name = DateTime.Now.ToString("yyyyMMdd");
             string sql = @"CREATE TABLE IF NOT EXISTS 'Event_Log_" + Data_name + @"' ( ";
@@ -2727,7 +2713,6 @@ namespace DralaVex
         private void STRecord_Job(CyrotecPacket tp)
         {
             DBSQLite sqldb = new DBSQLite();
-            DataTable dt = new DataTable();
             string exes;
             bool DBInsertFlag = false;
             bool DubFlag = false;
@@ -3045,7 +3030,6 @@ namespace DralaVex
                         }
                         System.Threading.Thread.Sleep(100);
                     }
-                    int Record = Lose.Count();
                     SQLiteEvent.Set();
                 }
                 catch (Exception e)
@@ -3120,7 +3104,7 @@ namespace DralaVex
                                         if (loc > 0)
                                         {
                                             Name= RM.GetString(((ToolStripMenuItem)drop).Name.ToString());
-                                            ((ToolStripMenuItem)drop).Text = (string)Name + ((ToolStripMenuItem)drop).Text.Substring(loc-1);
+                                            ((ToolStripMenuItem)drop).Text = Name + ((ToolStripMenuItem)drop).Text.Substring(loc-1);
                                             ((ToolStripMenuItem)drop).Tag = ((ToolStripMenuItem)drop).Text;
                                         }
                                             
@@ -3196,12 +3180,11 @@ namespace DralaVex
                         foreach (var mdi in ctl.Controls)
                         {
                             Size iSize;
-                            iSize = new Size();
                             loc = ((Form)mdi).Text.IndexOf('-');
                             if (loc > 0)
                             {
                                 Name = RM.GetString(((Form)mdi).Name.ToString());
-                                ((Form)mdi).Text = (string)Name + ((Form)mdi).Text.Substring(loc - 1);
+                                ((Form)mdi).Text = Name + ((Form)mdi).Text.Substring(loc - 1);
                                 ((Form)mdi).Tag = ((Form)mdi).Text;
                             }
 

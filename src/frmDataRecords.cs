@@ -256,8 +256,6 @@ namespace DralaVex
         private void btnExport_Click(object sender, EventArgs e)
         {
             app = (frmAppMain)this.MdiParent;
-
-            List<string> ListOfData = this.dbGVRecords.DataSource as List<string>;
             if (sfdCSV.ShowDialog(this) == System.Windows.Forms.DialogResult.OK)
             {
                 string fPath = sfdCSV.FileName;

@@ -327,8 +327,6 @@ namespace DralaVex
 
         private void frmInternet_Load(object sender, EventArgs e)
         {
-            frmAppMain frmMain = (frmAppMain)this.MdiParent;
-
             // The icon depends on frmLogin.AppCompany.
             Icon = new CompanyIcon().ShowCompanyIcon(frmLogin.AppCompany);
 
@@ -987,8 +985,6 @@ namespace DralaVex
         {
             frmAppMain frmMain = (frmAppMain)this.MdiParent;
             NetworkInterface[] Interface = NetworkInterface.GetAllNetworkInterfaces();
-
-            int ListCount = Interface.Length;
 
             txtNetMemo.AppendText("WiFi Receiver IP Scanning start :" + System.DateTime.Now.ToString("HH:mm:ss") + Environment.NewLine);
 
