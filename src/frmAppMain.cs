@@ -873,8 +873,8 @@ namespace DralaVex
         private void NormalizeServerRawPackets()
         {
             byte[] workingBuffer = new byte[10000];
-            int iStartIndex;
-            int iEndIndex;
+            int iEndCodeIndex;
+            int iGbHeaderIndex;
             int iReplyOK;
             int iPaketHeader;
             int iPacketLen = 0;
@@ -939,20 +939,20 @@ namespace DralaVex
                                          * 個別處理
                                          */
                                         iPaketHeader = byteArrayIndexof(workingBuffer, Header, pPdumpIndx);
-                                        iStartIndex = byteArrayIndexof(workingBuffer, EndCode, pPdumpIndx);
-                                        if (iStartIndex < 0)
-                                            iStartIndex = byteArrayIndexof(workingBuffer, EndCode1, pPdumpIndx);
+                                        iEndCodeIndex = byteArrayIndexof(workingBuffer, EndCode, pPdumpIndx);
+                                        if (iEndCodeIndex < 0)
+                                            iEndCodeIndex = byteArrayIndexof(workingBuffer, EndCode1, pPdumpIndx);
                                         iReplyOK = byteArrayIndexof(workingBuffer, ReplyOK, pPdumpIndx);
-                                        iEndIndex = byteArrayIndexof(workingBuffer, Header3, pPdumpIndx);
-                                        if (iEndIndex >= pPdumpIndx && iPaketHeader == -1)
+                                        iGbHeaderIndex = byteArrayIndexof(workingBuffer, Header3, pPdumpIndx);
+                                        if (iGbHeaderIndex >= pPdumpIndx && iPaketHeader == -1)
                                         {
-                                            iStartIndex = byteArrayIndexof(workingBuffer, EndCode1, pPdumpIndx);
-                                            if (workingBuffer[iEndIndex + 2] == 0x2C && iStartIndex >= 0)
-                                                iPacketLen = (iStartIndex - iEndIndex) + 1;
+                                            iEndCodeIndex = byteArrayIndexof(workingBuffer, EndCode1, pPdumpIndx);
+                                            if (workingBuffer[iGbHeaderIndex + 2] == 0x2C && iEndCodeIndex >= 0)
+                                                iPacketLen = (iEndCodeIndex - iGbHeaderIndex) + 1;
                                             else
-                                                iPacketLen = Convert.ToInt16(workingBuffer[iEndIndex + 4]) + 6;
+                                                iPacketLen = Convert.ToInt16(workingBuffer[iGbHeaderIndex + 4]) + 6;
                                             byte[] FullPacket = new byte[iPacketLen];
-                                            Copy(workingBuffer, iEndIndex, FullPacket, 0, iPacketLen);
+                                            Copy(workingBuffer, iGbHeaderIndex, FullPacket, 0, iPacketLen);
                                             lock (this.FullPacketList)
                                             {
                                                 this.FullPacketList.Enqueue(new CyrotecPacket(PacketDumpster.ListID, FullPacket, 3));
@@ -962,9 +962,9 @@ namespace DralaVex
                                             // 造成時常整包資料掉失, 故後面加载入1
                                             // 其他則是每個封包都會多一個Byte, 只有此封包前後可動
                                             if (iPacketLen == 80)
-                                                pPdumpIndx = iEndIndex + iPacketLen + 1;
+                                                pPdumpIndx = iGbHeaderIndex + iPacketLen + 1;
                                             else
-                                                pPdumpIndx = iEndIndex + iPacketLen;
+                                                pPdumpIndx = iGbHeaderIndex + iPacketLen;
                                         }
                                         else if (iReplyOK >= 0 && iPaketHeader < 0)
                                         {
@@ -977,16 +977,16 @@ namespace DralaVex
                                             }
                                             pPdumpIndx = iReplyOK + 2;
                                         }
-                                        else if (iStartIndex > iPaketHeader)
+                                        else if (iEndCodeIndex > iPaketHeader)
                                         {
-                                            iPacketLen = iStartIndex + 4 - iPaketHeader;
+                                            iPacketLen = iEndCodeIndex + 4 - iPaketHeader;
                                             byte[] PartialData = new byte[iPacketLen];
                                             Copy(workingBuffer, iPaketHeader, PartialData, 0, iPacketLen);
                                             lock (this.FullPacketList)
                                             {
                                                 this.FullPacketList.Enqueue(new CyrotecPacket(PacketDumpster.ListID, PartialData, 0));
                                             }
-                                            pPdumpIndx = iStartIndex + 4;
+                                            pPdumpIndx = iEndCodeIndex + 4;
 
                                         }
                                         else //已撈不到第一二個條件直接撈其餘Byte至Remainder中存起來
@@ -1650,16 +1650,16 @@ namespace DralaVex
         /// <param name="TP"></param>
         private void STToolReply(CyrotecPacket TP)
         {
-            string ComputeStr = string.Empty;
+            string ToolMac = string.Empty;
             int PairNumber = 0;
             int Number = 0;
-            ComputeStr = AssembleMAC(10, 15, TP);
+            ToolMac = AssembleMAC(10, 15, TP);
             Number = TP.ThePacket[5] * 256 + TP.ThePacket[6];
             if (_Tools.ToolsCount > 0)
             {
                 foreach (var tool in _Tools.ToolsList[TP.iFromClient].ToArray())
                 {
-                    if (tool.Value.MacAddress == ComputeStr && tool.Value.ToolType == 1 && tool.Value.Link == 1)
+                    if (tool.Value.MacAddress == ToolMac && tool.Value.ToolType == 1 && tool.Value.Link == 1)
                     {
                         PairNumber = tool.Value.PairNumber;
                         break;
@@ -1709,7 +1709,7 @@ namespace DralaVex
             byte[] rtByte = new byte[4];
             int Length = 9;
             int iDataLen = 0;
-            string machinetype = string.Empty;
+            string ToolMac = string.Empty;
             try
             {
                 //手持與定扭
@@ -1776,8 +1776,8 @@ namespace DralaVex
                         {
                             if (tool.Value.PairNumber == TP.ThePacket[3] && tool.Value.Client == TP.iFromClient && tool.Value.ToolType == 1)
                             {
-                                machinetype = tool.Value.MacAddress;
-                                Tool_Process_Setting(svr.ListenReceiverSockets[TP.iFromClient].ReceiveIP, tool.Value.PairNumber, machinetype);
+                                ToolMac = tool.Value.MacAddress;
+                                Tool_Process_Setting(svr.ListenReceiverSockets[TP.iFromClient].ReceiveIP, tool.Value.PairNumber, ToolMac);
                                 break;
                             }
                         }
@@ -1813,18 +1813,18 @@ namespace DralaVex
         /// <param name="TP"></param>
         private void WorkRecordAdd(int client, CyrotecPacket TP)
         {
-            string ModeType = string.Empty;
-            string time = string.Empty;
+            string Light = string.Empty;
+            string Mode = string.Empty;
             string Barcode = string.Empty;
             string Tool_MACAddress = string.Empty;
             bool BreakFlag = false;
             int BarcodeLength = TP.ThePacket[4] - 32;
             int Number = 0;
-            int Torque;
-            int Angle;
+            int RealValue;
+            int TargetValue;
             int CurrentStep;
             int TotalStep;
-            int Date;
+            int Other;
             Number = TP.ThePacket[5] * 256 + TP.ThePacket[6];
             if (Number == 1)
             {
@@ -1848,20 +1848,20 @@ namespace DralaVex
                     }
                 }
             }
-            Torque = Convert.ToInt32(((char)TP.ThePacket[15]).ToString() + ((char)TP.ThePacket[16]).ToString() + ((char)TP.ThePacket[17]).ToString() + ((char)TP.ThePacket[18]).ToString(), 16);
-            Angle = Convert.ToInt32(((char)TP.ThePacket[19]).ToString() + ((char)TP.ThePacket[20]).ToString() + ((char)TP.ThePacket[21]).ToString() + ((char)TP.ThePacket[22]).ToString(), 16);
+            RealValue = Convert.ToInt32(((char)TP.ThePacket[15]).ToString() + ((char)TP.ThePacket[16]).ToString() + ((char)TP.ThePacket[17]).ToString() + ((char)TP.ThePacket[18]).ToString(), 16);
+            TargetValue = Convert.ToInt32(((char)TP.ThePacket[19]).ToString() + ((char)TP.ThePacket[20]).ToString() + ((char)TP.ThePacket[21]).ToString() + ((char)TP.ThePacket[22]).ToString(), 16);
             CurrentStep = Convert.ToInt32(((char)TP.ThePacket[23]).ToString() + ((char)TP.ThePacket[24]).ToString(), 16);
             TotalStep = Convert.ToInt32(((char)TP.ThePacket[25]).ToString() + ((char)TP.ThePacket[26]).ToString(), 16);
-            Date = Convert.ToInt32(((char)TP.ThePacket[31]).ToString() + ((char)TP.ThePacket[32]).ToString() + ((char)TP.ThePacket[33]).ToString() + ((char)TP.ThePacket[34]).ToString(), 16);
+            Other = Convert.ToInt32(((char)TP.ThePacket[31]).ToString() + ((char)TP.ThePacket[32]).ToString() + ((char)TP.ThePacket[33]).ToString() + ((char)TP.ThePacket[34]).ToString(), 16);
             if (TP.ThePacket[14] == 0x4F)
-                ModeType = "1";
+                Light = "1";
             else if (TP.ThePacket[14] == 0x4E)
-                ModeType = "2";
+                Light = "2";
 
             if (TP.ThePacket[30] == 0x30)
-                time = "T";
+                Mode = "T";
             else if (TP.ThePacket[30] == 0x31)
-                time = "A";
+                Mode = "A";
 
             //採用 regular expression 過濾特定字串
             if (TP.ThePacket[36] > 0x00)
@@ -1886,11 +1886,11 @@ namespace DralaVex
                     "03",
                     TP.iFromClient.ToString("000"),
                     TP.ThePacket[3].ToString(),
-                    time,
-                    ModeType,
-                    Torque.ToString(),
-                    Angle.ToString(),
-                    Date.ToString(),
+                    Mode,
+                    Light,
+                    RealValue.ToString(),
+                    TargetValue.ToString(),
+                    Other.ToString(),
                     Barcode,
                     CurrentStep.ToString(),
                     TotalStep.ToString()
@@ -1966,9 +1966,9 @@ namespace DralaVex
                 {
                     if (!_Tools.ToolsList[TP.iFromClient].ContainsKey(TP.ThePacket[3]))
                     {
-                        var facts = new CyrotecTool.WifiTool(TP.iFromClient, TP.ThePacket[3], 1);
-                        facts.State = true;
-                        _Tools.ToolsList[TP.iFromClient].Add(facts.PairNumber, facts);
+                        var newTool = new CyrotecTool.WifiTool(TP.iFromClient, TP.ThePacket[3], 1);
+                        newTool.State = true;
+                        _Tools.ToolsList[TP.iFromClient].Add(newTool.PairNumber, newTool);
                         _Tools.AddOne();
                         if (TP.ThePacket[6] == 0x01)
                         {
@@ -1984,9 +1984,9 @@ namespace DralaVex
                 {
                     if (!_Tools.ToolsList[TP.iFromClient].ContainsKey(TP.ThePacket[3] * 10 + 1))
                     {
-                        var facts = new CyrotecTool.WifiTool(TP.iFromClient, TP.ThePacket[3], 2);
-                        facts.State = true;
-                        _Tools.ToolsList[TP.iFromClient].Add(facts.PairNumber * 10 + 1, facts);
+                        var newTool = new CyrotecTool.WifiTool(TP.iFromClient, TP.ThePacket[3], 2);
+                        newTool.State = true;
+                        _Tools.ToolsList[TP.iFromClient].Add(newTool.PairNumber * 10 + 1, newTool);
                         _Tools.AddOne();
                         if (TP.ThePacket[6] == 0x01)
                         {
@@ -2002,9 +2002,9 @@ namespace DralaVex
                 {
                     if (!_Tools.ToolsList[TP.iFromClient].ContainsKey(TP.ThePacket[3] * 10 + 2))
                     {
-                        var facts = new CyrotecTool.WifiTool(TP.iFromClient, TP.ThePacket[3], 3);
-                        facts.State = true;
-                        _Tools.ToolsList[TP.iFromClient].Add(facts.PairNumber * 10 + 2, facts);
+                        var newTool = new CyrotecTool.WifiTool(TP.iFromClient, TP.ThePacket[3], 3);
+                        newTool.State = true;
+                        _Tools.ToolsList[TP.iFromClient].Add(newTool.PairNumber * 10 + 2, newTool);
                         _Tools.AddOne();
                         if (TP.ThePacket[6] == 0x01)
                         {
@@ -2132,9 +2132,9 @@ namespace DralaVex
             {
                 if (!_Tools.ToolsList[TP.iFromClient].ContainsKey(TP.ThePacket[3]))
                 {
-                    var facts = new CyrotecTool.WifiTool(TP.iFromClient, TP.ThePacket[3], 1);
-                    facts.State = true;
-                    _Tools.ToolsList[TP.iFromClient].Add(facts.PairNumber, facts);
+                    var newTool = new CyrotecTool.WifiTool(TP.iFromClient, TP.ThePacket[3], 1);
+                    newTool.State = true;
+                    _Tools.ToolsList[TP.iFromClient].Add(newTool.PairNumber, newTool);
                     _Tools.AddOne();
                     if (TP.ThePacket[5] % 16 == 1)
                     {
@@ -2150,9 +2150,9 @@ namespace DralaVex
             {
                 if (!_Tools.ToolsList[TP.iFromClient].ContainsKey(TP.ThePacket[3] * 10 + 1))
                 {
-                    var facts = new CyrotecTool.WifiTool(TP.iFromClient, TP.ThePacket[3], 2);
-                    facts.State = true;
-                    _Tools.ToolsList[TP.iFromClient].Add(facts.PairNumber * 10 + 1, facts);
+                    var newTool = new CyrotecTool.WifiTool(TP.iFromClient, TP.ThePacket[3], 2);
+                    newTool.State = true;
+                    _Tools.ToolsList[TP.iFromClient].Add(newTool.PairNumber * 10 + 1, newTool);
                     _Tools.AddOne();
                     if (TP.ThePacket[6] % 16 == 1)
                     {
@@ -2168,9 +2168,9 @@ namespace DralaVex
             {
                 if (!_Tools.ToolsList[TP.iFromClient].ContainsKey(TP.ThePacket[3] * 10 + 2))
                 {
-                    var facts = new CyrotecTool.WifiTool(TP.iFromClient, TP.ThePacket[3], 3);
-                    facts.State = true;
-                    _Tools.ToolsList[TP.iFromClient].Add(facts.PairNumber * 10 + 2, facts);
+                    var newTool = new CyrotecTool.WifiTool(TP.iFromClient, TP.ThePacket[3], 3);
+                    newTool.State = true;
+                    _Tools.ToolsList[TP.iFromClient].Add(newTool.PairNumber * 10 + 2, newTool);
                     _Tools.AddOne();
                     if (TP.ThePacket[7] % 16 == 1)
                     {
@@ -2612,7 +2612,7 @@ namespace DralaVex
             string Client_IP = string.Empty;
             string Tool_MACAddress = string.Empty;
             string BarCode = string.Empty;
-            int Break = 0;
+            int RepeatFlag = 0;
             ToolRecord record;
             List<string> SQLList = new List<string>();
             Data_name = DateTime.Now.ToString("yyyyMMdd");
@@ -2631,7 +2631,7 @@ namespace DralaVex
                                 break;
                             }
                             record = ClientRecord.GetTopRecord;
-                            Break = 0;
+                            RepeatFlag = 0;
                             if (_Tools.ToolsCount > 0)
                             {
                                 foreach (var tool in _Tools.ToolsList[record.GatewayID].ToArray())
@@ -2664,7 +2664,7 @@ namespace DralaVex
                                             if (record.Number == num)
                                             {
                                                 data.Value.LostRecord.Remove(record.Number);
-                                                Break = 1;
+                                                RepeatFlag = 1;
                                                 break;
                                             }
                                         }
@@ -2680,7 +2680,7 @@ namespace DralaVex
                             exes = exes + "'" + record.Number.ToString() + "' ,'" + SqlText(record.ToolTime) + "' ,'" + SqlText(Tool_MACAddress) + "' ,'" + record.RealValue.ToString() + "', '" +
                                 record.TorgetValue.ToString() + "','" + SqlText(record.ToolState) + "' ,'" + record.CountGroup.ToString() + "', '" + record.TotalGroup.ToString() + "' ,'" +
                                 record.CurrPro.ToString() + "', '" + record.TotalPro.ToString() + "', '" + SqlText(record.Mode) + "', '" + record.Other.ToString() + "', '" + record.GatewayID.ToString() + "', '" +
-                                Client_IP + "', '" + record.PairNumber.ToString() + "' ,'" + Break.ToString() + "', '0', '" + SqlText(record.ReplyTime) + "', '" + SqlText(BarCode) + "') ;";
+                                Client_IP + "', '" + record.PairNumber.ToString() + "' ,'" + RepeatFlag.ToString() + "', '0', '" + SqlText(record.ReplyTime) + "', '" + SqlText(BarCode) + "') ;";
                             SQLList.Add(exes);
                         }
                     }
@@ -2716,8 +2716,8 @@ namespace DralaVex
             string exes;
             bool DBInsertFlag = false;
             bool DubFlag = false;
-            int Break;
-            int OtherValue = 0;
+            int RecordNumber;
+            int RepeatFlag = 0;
             string Client_IP = string.Empty;
             string NowTime = string.Empty;
             string IDCounter = string.Empty;
@@ -2735,20 +2735,20 @@ namespace DralaVex
                         Result = "OK";
                     else if (packet[4] == 0x02)
                         Result = "NG";
-                    Break = packet[5] * 256 + packet[6];
+                    RecordNumber = packet[5] * 256 + packet[6];
                     IDCounter = packet[8].ToString("00");
                     StepCounter = packet[9].ToString("00");
 
                     NowTime = packet[16].ToString("D2") + packet[17].ToString("D2") + "/" + packet[18].ToString("D2") + "/" + packet[19].ToString("D2")
                         + " " + packet[20].ToString("D2") + ":" + packet[21].ToString("D2") + ":" + packet[22].ToString("D2");
 
-                    string Computestr = AssembleMAC(10, 15,tp);
+                    string ToolMac = AssembleMAC(10, 15,tp);
 
                     lock (_Tools.ToolsList)//避免暫排清單沒查到資料
                     {
                         foreach (var tool in _Tools.ToolsList[tp.iFromClient].ToArray())
                         {
-                            if (tool.Value.MacAddress == Computestr && tool.Value.PairNumber < 8)
+                            if (tool.Value.MacAddress == ToolMac && tool.Value.PairNumber < 8)
                             {
                                 Client = tp.iFromClient.ToString();
                                 Pair_Point = tool.Value.PairNumber.ToString();
@@ -2762,7 +2762,7 @@ namespace DralaVex
                             }
                         }
                     }
-                    if (Break == 1)
+                    if (RecordNumber == 1)
                     {
                         Lose.Clear();
                         DataNumber.Clear();
@@ -2772,16 +2772,16 @@ namespace DralaVex
                     //統一軟體收資料後再進行檢查 start
                     foreach (var data in DataNumber.ToArray())
                     {
-                        if (data.Value.Mac == Computestr)
+                        if (data.Value.Mac == ToolMac)
                         {
                             if (data.Value.LostRecord.Count > 0)
                             {
                                 foreach (int num in data.Value.LostRecord.ToArray())
                                 {
-                                    if (Break == num)
+                                    if (RecordNumber == num)
                                     {
-                                        data.Value.LostRecord.Remove(Break);
-                                        OtherValue = 1;
+                                        data.Value.LostRecord.Remove(RecordNumber);
+                                        RepeatFlag = 1;
                                         break;
                                     }
                                 }
@@ -2794,13 +2794,13 @@ namespace DralaVex
                     }
                     foreach (var lose in WorkNumber.ToArray())
                     {
-                        if (lose.Value.Mac == Computestr)
+                        if (lose.Value.Mac == ToolMac)
                         {
                             if (lose.Value.LostRecord.Count > 0)
                             {
                                 foreach (int num in lose.Value.LostRecord.ToArray())
                                 {
-                                    if (Break == num)
+                                    if (RecordNumber == num)
                                     {
                                         DubFlag = true;
                                         DBInsertFlag = false;
@@ -2809,12 +2809,12 @@ namespace DralaVex
                                 }
                                 if (!DubFlag)
                                 {
-                                    WorkNumber[Convert.ToInt16(Pair_Point)].LostRecord.Add(Break);
+                                    WorkNumber[Convert.ToInt16(Pair_Point)].LostRecord.Add(RecordNumber);
                                 }
                             }
                             else
                             {
-                                WorkNumber[Convert.ToInt16(Pair_Point)].LostRecord.Add(Break);
+                                WorkNumber[Convert.ToInt16(Pair_Point)].LostRecord.Add(RecordNumber);
                             }
                         }
                         //統一軟體收資料後再進行檢查 end
@@ -2834,8 +2834,8 @@ namespace DralaVex
                             checkLock.ExitReadLock();
                         }
                         exes = " Insert into '" + Data_name + "' (Num_Count, Tool_Time, Tool_ID, Tool_Value, Target_Value, Tool_State, Counter, Job_Group, Current_Step, Total_Step, Mode, Other, Client, Client_IP, Pair_Point, Repeat_Flag, Lock, Time, Barcode) values (";
-                        exes = exes + "'" + Break.ToString() + "' ,'" + NowTime + "' ,'" + Computestr + "' ,'0', '0','" + Result + "' ,'" + IDCounter + "', '" +
-                            StepCounter + "' ,'0', '0', '0', '0', '" + Client + "', '" + Client_IP + "', '" + Pair_Point + "' ,'" + OtherValue.ToString() + "', '" +
+                        exes = exes + "'" + RecordNumber.ToString() + "' ,'" + NowTime + "' ,'" + ToolMac + "' ,'0', '0','" + Result + "' ,'" + IDCounter + "', '" +
+                            StepCounter + "' ,'0', '0', '0', '0', '" + Client + "', '" + Client_IP + "', '" + Pair_Point + "' ,'" + RepeatFlag.ToString() + "', '" +
                             LockFlag + "', '" + DateTime.Now.ToString("yyyy/MM/dd tt HH:mm:ss") + "', '0') ;";
 
                         checkLock.EnterReadLock();
@@ -2874,7 +2874,7 @@ namespace DralaVex
             bool dupFlag = false;
             string BeforeDate = string.Empty;
             String MAC = (string)ToolMAC;
-            int endcode = 1;
+            int end = 1;
             int start = 0;
             int finish = 0;
             int Pair = 0;
@@ -2989,12 +2989,12 @@ namespace DralaVex
                             }
 
                             start = Convert.ToUInt16(dr["Number1"].ToString());
-                            endcode = Convert.ToUInt16(dr["Number2"].ToString());
+                            end = Convert.ToUInt16(dr["Number2"].ToString());
                             if (!Lose.ContainsKey(Pair))
                                 Lose.Add(Pair, new LoseDataRecord(MAC));
                             if (!DataNumber.ContainsKey(Pair))
                                 DataNumber.Add(Pair, new LoseDataRecord(MAC));
-                            for (int i = start; i <= endcode; i++)
+                            for (int i = start; i <= end; i++)
                             {
                                 dupFlag = false;
                                 Lose[Pair].LostRecord.Add(i);
