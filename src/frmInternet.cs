@@ -216,7 +216,6 @@ namespace DralaVex
         /// </summary>
         private void ScanReceiver()
         {
-            string ReceiverIP = string.Empty;
             string startIP = string.Empty;
 
             //利用for迴圈掃瞄所有的IP
@@ -257,7 +256,6 @@ namespace DralaVex
         /// <param name="e">PingCompleteEventArgs eventArgs</param>
         private void _ScanPing_PingCompleted(object sender, PingCompletedEventArgs e)
         {
-            string TCPString = string.Empty;
             int Timeout = 500;
             Socket _clientSocket = null;
             bool existIP = false;
