@@ -201,7 +201,7 @@ namespace DralaVex.MyForm
                     foreach (Font fontOld in fontsOld) fontOld.Dispose();
                 }
                 panReceiver.Controls.Clear();
-                // Hidden while the rows are cleared and rebuilt, and shown again at 476, so
+                // Hidden while the rows are cleared and rebuilt, and shown again once they are built, so
                 // partial layouts are not drawn.
                 panReceiver.Visible = false;
                 //組頭顯示工具
@@ -235,7 +235,7 @@ namespace DralaVex.MyForm
                     if (ThisTool.Value.ToolType != 1)
                         continue;
                     // Casts every child to GroupBox. panReceiver must therefore hold only group
-                    // boxes, which holds here because it is cleared at 166 and only group boxes
+                    // boxes, which holds here because it is cleared above and only group boxes
                     // are added.
                     foreach (GroupBox gbtoolitem in panReceiver.Controls)
                     {
@@ -270,7 +270,7 @@ namespace DralaVex.MyForm
                                             Height = gbtoolitem.Height - 28
                                         };
                                         // Only the real-value label and the status picture open
-                                        // the detail view. NewfrmRunToolView relies on the sender
+                                        // the detail view. NewfrmTransferToolView relies on the sender
                                         // being one of these two control types.
                                         picUPGContro.Click += new EventHandler(Labels_Click);
                                         gbtoolitem.Controls.Add(picUPGContro);
@@ -697,11 +697,11 @@ namespace DralaVex.MyForm
         {
             // Opens the detail view from a worker thread. The child form itself is created on the
             // UI thread through Invoke below.
-            Thread frmToolViewThread = new Thread(NewfrmRunToolView);
+            Thread frmToolViewThread = new Thread(NewfrmTransferToolView);
             frmToolViewThread.Start(sender);
         }
 
-        private void NewfrmRunToolView(object sender)
+        private void NewfrmTransferToolView(object sender)
         {
             int ThisReceive;
             int ThisTool;
