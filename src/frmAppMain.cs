@@ -2428,14 +2428,14 @@ namespace DralaVex
                         ++ClientNumber;
                         if (!svr.ListenReceiverSockets.ContainsKey(ClientNumber))
                         {
-                            var Receiver = new Receiver.ReceiveConnect(ClientNumber, new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp));
-                            Receiver.ReceiveIP = dr["Receiver_IP"].ToString();
-                            Receiver.ReceiveName = dr["Receiver_Name"].ToString();
+                            var client = new Receiver.ReceiveConnect(ClientNumber, new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp));
+                            client.ReceiveIP = dr["Receiver_IP"].ToString();
+                            client.ReceiveName = dr["Receiver_Name"].ToString();
                             if (dr["Wireless_Flag"].ToString() == "0")
-                                Receiver.NetType = 0;
+                                client.NetType = 0;
                             else
-                                Receiver.NetType = 1;
-                            svr.ListenReceiverSockets.Add(ClientNumber, Receiver);
+                                client.NetType = 1;
+                            svr.ListenReceiverSockets.Add(ClientNumber, client);
                         }
 
                         this.Invoke((MethodInvoker)(() => {

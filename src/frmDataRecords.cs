@@ -271,9 +271,9 @@ namespace DralaVex
             // use dt.Columns.Count instead, so the two counts must stay equal.
             int nColumnNum = 16;
 
-            string[] Number = { "Number", "Tool Macaddress", "Tool Time", "Real Value", "Target Value", "State", "Current Bolt No.", "Batch Count", "Current Step", "Total Step", "Mode", "Torque/Angle", "Receiver IP", "Pair Point", "Barcode", "Time" };
-            string[] NumberTW = { "流水號", "MAC 地址", "工具時間", "實際值", "目標值", "狀態", "當前鎖付數", "群組鎖付數", "當前程序", "總程序", "模式", "扭力或角度", "接收盒 IP", "匹配位", "條碼", "電腦時間" };
-            string[] NumberCN = { "流水号", "MAC 地址", "工具时间", "实际值", "目标值", "状态", "当前锁付数", "群组锁付数", "当前程序", "总程序", "模式", "扭力或角度", "接收盒 IP", "匹配位", "条码", "电脑时间" };
+            string[] enStr = { "Number", "Tool Macaddress", "Tool Time", "Real Value", "Target Value", "State", "Current Bolt No.", "Batch Count", "Current Step", "Total Step", "Mode", "Torque/Angle", "Receiver IP", "Pair Point", "Barcode", "Time" };
+            string[] twStr = { "流水號", "MAC 地址", "工具時間", "實際值", "目標值", "狀態", "當前鎖付數", "群組鎖付數", "當前程序", "總程序", "模式", "扭力或角度", "接收盒 IP", "匹配位", "條碼", "電腦時間" };
+            string[] chStr = { "流水号", "MAC 地址", "工具时间", "实际值", "目标值", "状态", "当前锁付数", "群组锁付数", "当前程序", "总程序", "模式", "扭力或角度", "接收盒 IP", "匹配位", "条码", "电脑时间" };
 
             FileInfo oFileInfo = new FileInfo(fPath);
             try
@@ -293,9 +293,9 @@ namespace DralaVex
                 {
                     // "zh-CN" gives the simplified headers, "zh-TW" the traditional ones, and any
                     // other value the English ones.
-                    if (Language == "zh-CN") data += NumberCN[i];
-                    else if (Language == "zh-TW") data += NumberTW[i];
-                    else data += Number[i];
+                    if (Language == "zh-CN") data += chStr[i];
+                    else if (Language == "zh-TW") data += twStr[i];
+                    else data += enStr[i];
                     if (i < nColumnNum - 1) //判断是否是该行最后一个表格
                     {
                         data += ",";

@@ -33,29 +33,29 @@ namespace DralaVex
             SQLDB.CreateSQLiteDatabase(dbName);
             Data_name = DateTime.Now.ToString("yyyyMMdd");
 
-            string table_Students = "CREATE TABLE IF NOT EXISTS 'Users' ( ";
-            table_Students += "'User_Number' INTEGER PRIMARY KEY NOT NULL, 'User_ID' TEXT, 'User_Password' TEXT, 'User_Enable' TEXT, 'User_Memo' TEXT, 'Create_ID' TEXT, 'Create_Date' TEXT ) ";
-            SQLDB.CreateSQLiteTable(dbName, table_Students);
+            string sql = "CREATE TABLE IF NOT EXISTS 'Users' ( ";
+            sql += "'User_Number' INTEGER PRIMARY KEY NOT NULL, 'User_ID' TEXT, 'User_Password' TEXT, 'User_Enable' TEXT, 'User_Memo' TEXT, 'Create_ID' TEXT, 'Create_Date' TEXT ) ";
+            SQLDB.CreateSQLiteTable(dbName, sql);
             
-            table_Students = "CREATE TABLE IF NOT EXISTS 'Users_Log' ( ";
-            table_Students += "'Log_Number' INTEGER PRIMARY KEY NOT NULL, 'Action_Log' TEXT, 'User_ID' TEXT, 'Time' TEXT )";
-            SQLDB.CreateSQLiteTable(dbName, table_Students);
+            sql = "CREATE TABLE IF NOT EXISTS 'Users_Log' ( ";
+            sql += "'Log_Number' INTEGER PRIMARY KEY NOT NULL, 'Action_Log' TEXT, 'User_ID' TEXT, 'Time' TEXT )";
+            SQLDB.CreateSQLiteTable(dbName, sql);
 
-            table_Students = "CREATE TABLE IF NOT EXISTS '" + Data_name + "' ( ";
-            table_Students += "'Number' INTEGER PRIMARY KEY NOT NULL, 'Num_Count' TEXT, 'Tool_ID' TEXT, 'Tool_Value' TEXT, 'Target_Value' TEXT, 'Tool_State' TEXT, 'Counter' TEXT, 'Job_Group' TEXT, 'Current_Step' TEXT, 'Total_Step' TEXT, 'Mode' TEXT, 'Client' TEXT, 'Client_IP' TEXT, 'Pair_Point' TEXT, 'Repeat_Flag' Text, 'Lock' TEXT, 'Time' TEXT ) ";
-            SQLDB.CreateSQLiteTable(dbName, table_Students);
+            sql = "CREATE TABLE IF NOT EXISTS '" + Data_name + "' ( ";
+            sql += "'Number' INTEGER PRIMARY KEY NOT NULL, 'Num_Count' TEXT, 'Tool_ID' TEXT, 'Tool_Value' TEXT, 'Target_Value' TEXT, 'Tool_State' TEXT, 'Counter' TEXT, 'Job_Group' TEXT, 'Current_Step' TEXT, 'Total_Step' TEXT, 'Mode' TEXT, 'Client' TEXT, 'Client_IP' TEXT, 'Pair_Point' TEXT, 'Repeat_Flag' Text, 'Lock' TEXT, 'Time' TEXT ) ";
+            SQLDB.CreateSQLiteTable(dbName, sql);
 
-            table_Students = "CREATE TABLE IF NOT EXISTS 'Tools_Lock_Record' ( ";
-            table_Students += "'Recoad_Count' INTEGER PRIMARY KEY NOT NULL, 'Tool_ID' TEXT , 'Lock' TEXT, 'Time' TEXT, 'User_ID' TEXT ) ";
-            SQLDB.CreateSQLiteTable(dbName, table_Students);
+            sql = "CREATE TABLE IF NOT EXISTS 'Tools_Lock_Record' ( ";
+            sql += "'Recoad_Count' INTEGER PRIMARY KEY NOT NULL, 'Tool_ID' TEXT , 'Lock' TEXT, 'Time' TEXT, 'User_ID' TEXT ) ";
+            SQLDB.CreateSQLiteTable(dbName, sql);
 
-            table_Students = "CREATE TABLE IF NOT EXISTS 'Receiver_Setting' ( ";
-            table_Students += "'Receiver_Number' INTEGER PRIMARY KEY NOT NULL, 'Receiver_IP' TEXT , 'Receiver_Name' TEXT, 'Wireless_Flag' TEXT, 'Time' TEXT, 'User_ID' TEXT ) ";
-            SQLDB.CreateSQLiteTable(dbName, table_Students);
+            sql = "CREATE TABLE IF NOT EXISTS 'Receiver_Setting' ( ";
+            sql += "'Receiver_Number' INTEGER PRIMARY KEY NOT NULL, 'Receiver_IP' TEXT , 'Receiver_Name' TEXT, 'Wireless_Flag' TEXT, 'Time' TEXT, 'User_ID' TEXT ) ";
+            SQLDB.CreateSQLiteTable(dbName, sql);
 
-            table_Students = "CREATE TABLE IF NOT EXISTS 'Work_Date_Record' ( ";
-            table_Students += "'Work_Date_Count' INTEGER PRIMARY KEY NOT NULL, 'Tool_ID' TEXT , 'Work_Date' TEXT , 'Time' TEXT, 'User_ID' TEXT ) ";
-            SQLDB.CreateSQLiteTable(dbName, table_Students);
+            sql = "CREATE TABLE IF NOT EXISTS 'Work_Date_Record' ( ";
+            sql += "'Work_Date_Count' INTEGER PRIMARY KEY NOT NULL, 'Tool_ID' TEXT , 'Work_Date' TEXT , 'Time' TEXT, 'User_ID' TEXT ) ";
+            SQLDB.CreateSQLiteTable(dbName, sql);
         }
     }
 }
