@@ -1387,10 +1387,10 @@ namespace DralaVex
         private void DetectOffline()
         {
             var rts = new List<int>();
-            bool count = false;
+            bool allOffline = false;
             lock (svr.ListenReceiverSockets)
             {
-                count = true;
+                allOffline = true;
                 foreach (var client in svr.ListenReceiverSockets.ToArray())
                 {
                     if (client.Value.ReceiveSocket.Connected == false)
@@ -1406,7 +1406,7 @@ namespace DralaVex
                     }
                     else
                     {
-                        count = false;
+                        allOffline = false;
                     }
                 }
             }
@@ -1437,7 +1437,7 @@ namespace DralaVex
                 }
             }
 
-            if (count)
+            if (allOffline)
             {
                 DoServerDisconnect();
                 statusLbl01.Text = RM.GetString("ConnectedN");
@@ -1708,7 +1708,7 @@ namespace DralaVex
             byte[] dataByte = new byte[2];
             byte[] rtByte = new byte[4];
             int Length = 9;
-            int iDataLen = 0;
+            int iChecksum = 0;
             string ToolMac = string.Empty;
             try
             {
@@ -1724,17 +1724,17 @@ namespace DralaVex
                                 if (TP.ThePacket[i] == 0x52)
                                 {
                                     Length = 31;
-                                    iDataLen = 0;
+                                    iChecksum = 0;
                                     for (int j = i + 1; j < i + Length - 1; j++)
                                     {
-                                        iDataLen = iDataLen + TP.ThePacket[j];
+                                        iChecksum = iChecksum + TP.ThePacket[j];
                                     }
-                                    if (iDataLen >= 256)
+                                    if (iChecksum >= 256)
                                     {
-                                        iDataLen = iDataLen % 256;
+                                        iChecksum = iChecksum % 256;
                                     }
-                                    iDataLen = Convert.ToByte(255 - iDataLen);
-                                    if (TP.ThePacket[i + 30] == iDataLen)
+                                    iChecksum = Convert.ToByte(255 - iChecksum);
+                                    if (TP.ThePacket[i + 30] == iChecksum)
                                     {
                                         int iRecord = TP.ThePacket[i + 1] - 128 - 1;
                                         int index = iRecord;
