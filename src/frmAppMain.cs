@@ -1416,7 +1416,7 @@ namespace DralaVex
                 {
                     this.Invoke((MethodInvoker)(() => {
                         txtList.AppendText(i.ToString() + ":" + svr.ListenReceiverSockets[i].ReceiveIP.ToString() + " - " + svr.ListenReceiverSockets[i].ReceiveName.ToString() + " Disconnected..." + svr.ListenReceiverSockets[i].dTimer.ToString() + Environment.NewLine);
-                    })); ;
+                    }));
                     lock (dClientRawPacketList)
                     {
                         if (dClientRawPacketList.ContainsKey(i))
@@ -1454,7 +1454,7 @@ namespace DralaVex
 
         private void CutPacketShow(CyrotecPacket TP)
         {
-            string ShowStr = String.Empty; ;
+            string ShowStr = String.Empty;
             if(TP.ThePacket[0]==0x4F)
             {
                 for (int i = 0; i < 2; i++)
@@ -1486,7 +1486,7 @@ namespace DralaVex
                     + "( " + TP.iFromClient.ToString() + " ) <--- "
                     + ShowStr
                     + Environment.NewLine);
-            })); ;
+            }));
 
         }
 
@@ -1680,7 +1680,7 @@ namespace DralaVex
                         WorkStatus.Enqueue(BufferList);
                     }
                 }
-            })) ; ;
+            }));
         }
 
         /// <summary>
@@ -2329,7 +2329,7 @@ namespace DralaVex
                     else
                         txtList.AppendText(DateTime.Now.ToString("HH:mm:ss") + " --->[ " + svr.ListenReceiverSockets[Client].ReceiveIP.ToString() + " ][r-" + Start.ToString() + "]" + ShowStr + Environment.NewLine);
                 }
-            })); ; ;
+            }));
 
             for (int i = Start; i <= End; i++)
             {
@@ -2440,7 +2440,7 @@ namespace DralaVex
 
                         this.Invoke((MethodInvoker)(() => {
                             txtList.AppendText(svr.ListenReceiverSockets[ClientNumber].iClientID.ToString() + " - " + svr.ListenReceiverSockets[ClientNumber].ReceiveName.ToString() + Environment.NewLine);
-                        })); ; ;
+                        }));
                     }
                 }
             }
@@ -2707,7 +2707,7 @@ namespace DralaVex
                     string str = e.InnerException != null ? e.InnerException.Message : e.Message;
                     statusLbl01.Text = "[DoSaveWordRecord] Error :" + str;
                     this.Event_Log_Save(e, "AppMain", "[DoSaveWordRecord]");
-                })); ; ;
+                }));
             }
         }
         private void STRecord_Job(CyrotecPacket tp)
@@ -3038,7 +3038,7 @@ namespace DralaVex
                         string str = e.InnerException != null ? e.InnerException.Message : e.Message;
                         statusLbl01.Text = "[LoseDataScan] Error :" + str;
                         this.Event_Log_Save(e, "AppMain", "[LoseDataScan]");
-                    })); ; ;
+                    }));
                 }
             }
         }
