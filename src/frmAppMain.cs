@@ -814,7 +814,6 @@ namespace DralaVex
 
         private void ProcessRecievedServerData()
         {
-
             int ResultVersion = 0;
             int count = 0;
             try
